@@ -1,0 +1,14 @@
+namespace JalreRo.Mobile.Api.Client
+{
+    using System = global::System;
+
+    [System.CodeDom.Compiler.GeneratedCode("NSwag", "13.11.1.0 (NJsonSchema v10.4.3.0 (Newtonsoft.Json v11.0.0.0))")]
+    public interface IMobileAppVersionRequiredApiClient
+    {
+        /// <summary>Get Required Version for the mobile app</summary>
+        /// <param name="mobileAppName" na=""></param>
+        /// <returns>OK</returns>
+        /// <exception cref="OrderRecoveryApiException">A server side error occurred.</exception>
+        System.Threading.Tasks.Task<MobileAppVersion> MobileAppVersionRequired_GetRequiredVersionAsync(string mobileAppName, string api_version = null, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken));
+    }
+}

@@ -1,0 +1,7 @@
+namespace JalreRo.Mobile.Api.Client.Interfaces
+{
+    public interface INetworkConnectivityService
+    {
+        bool HasNetworkAccess();
+    }
+}

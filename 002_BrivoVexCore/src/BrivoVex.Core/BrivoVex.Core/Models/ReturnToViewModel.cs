@@ -1,0 +1,7 @@
+namespace BrivoVex.Core.Models
+{
+    public class ReturnToViewModel
+    {
+        public ReturnToView ViewType { get; set; }
+    }
+}
