@@ -208,6 +208,8 @@ namespace JalreRo.Mobile.Api.Client
 		WmsShipmentLoaded = 27,
 		[System.Runtime.Serialization.EnumMember(Value = @"WmsShipmentShipped")]
 		WmsShipmentShipped = 28,
+		[System.Runtime.Serialization.EnumMember(Value = @"DirectToDoor")]
+		DirectToDoor = 29,
 	}
 
 	/// <summary>OrderContainerType enum.</summary>
@@ -422,6 +424,8 @@ namespace JalreRo.Mobile.Api.Client
 		Cancelled = 5,
 		[System.Runtime.Serialization.EnumMember(Value = @"AutoClosedShort")]
 		AutoClosedShort = 6,
+		[System.Runtime.Serialization.EnumMember(Value = @"CompletedBehindSchedule")]
+		CompletedBehindSchedule = 7,
 	}
 
 	/// <summary>ReceivedShipmentStatus enum.</summary>

@@ -37,9 +37,8 @@ namespace BrivoVex.Core.Implementations
             var locationId = companyLocationId.ToString();
             var slotNumber = Common.TrimFieldTerminator(slotBarcode);
             var response = await _containersApiClient.OrderContainers_GetContainersForLocationAsync(
-               vendorLocationId: locationId
-               , lessThan2050Sq: true
-               , slotNumber: slotNumber
+               companyLocationIdPath: locationId
+               , slotBarcode: slotNumber
                , pageNumber: 1
                , pageSize: 32767
            );
@@ -53,14 +52,12 @@ namespace BrivoVex.Core.Implementations
         {
             var container = (
                 await _containersApiClient.OrderContainers_GetContainersForLocationAsync(
-                    vendorLocationId: locationId.ToString()
-                    , inboundContainersOnly: true
-                    , showPicks: true
-                    , onlyPickTransferableValues: true
+                    companyLocationIdPath: locationId.ToString()
+                    , inInventory: true
                     , pageNumber: 1
                     , pageSize: int.MaxValue
-                    , containerNumber: containerNumber
-                    , containerTypes: new[] { OrderContainerType.WarehouseOutbound }
+                    , container: containerNumber
+                    , type: new[] { OrderContainerType.Wms }
 
                 )).Data?.FirstOrDefault();
 
@@ -114,11 +111,11 @@ namespace BrivoVex.Core.Implementations
             {
                 var locationId = _locationsService.GetVendorsPreferredLocation().Id;
                 var result = await _warehousingApiClient.WarehousingPickList_PickItemToContainerAsync(
-                    vendorLocationId: locationId,
+                    companyLocationId: locationId,
                     pickListId: item.PickList.Id ?? default,
                     pickListItemId: item.Item.PickListItemId ?? default,
-                    orderItemId: item.Order.PickListItemOrderId ?? default,
-                    version: "1.0-mobile",
+                    pickListItemOrderId: item.Order.PickListItemOrderId ?? default,
+                    api_version: "1.0-mobile",
                     body: new ContainerQuantity()
                     {
                         Container = container,
@@ -161,10 +158,10 @@ namespace BrivoVex.Core.Implementations
             {
                 var locationId = _locationsService.GetVendorsPreferredLocation().Id;
                 var result = await _warehousingInventoryApiClient.WarehousingInventory_UpdatePalletPositionsAsync(
-                    vendorLocationId: locationId,
+                    companyLocationId: locationId,
                     containerId: containerId,
-                    version: "1.0-mobile",
-                    palletPositions: palletPositions
+                    api_version: "1.0-mobile",
+                    body: palletPositions
                 );
                 return result.IsError == true
                     ? ValidationResult.Error(string.Join(Environment.NewLine, result.ErrorMessages))

@@ -25,9 +25,9 @@ namespace BrivoVex.Core.Implementations
 
         public async Task<IEnumerable<CompanyLocationDto>> GetLocationsAsync()
         {
-            var companyLocations = await _vendorLocationsApiClient.VendorLocations_GetDistinctCompanyLocationsAsync(excludeNoCharge: true, showDeleted: true);
+            var companyLocations = await _vendorLocationsApiClient.VendorLocations_GetDistinctCompanyLocationsAsync();
             var locations = companyLocations
-                .Select(x => new CompanyLocationDto(companyLocation:x))
+                .Select(x => new CompanyLocationDto(entity:x))
                 .AsArray();
             return locations;
         }

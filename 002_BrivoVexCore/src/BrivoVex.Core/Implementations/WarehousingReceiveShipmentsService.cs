@@ -20,7 +20,7 @@ namespace BrivoVex.Core.Implementations
         {
             try
             {
-                return await _warehousingReceiveShipmentApiClient.WarehousingReceiveShipment_GetReceivedShipmentsAsync(warehouseId, locationId: warehouseId, pageNumber: pageNumber, pageSize: pageSize, reconciled: true);
+                return await _warehousingReceiveShipmentApiClient.WarehousingReceiveShipment_GetReceivedShipmentsAsync(warehouseId, warehouseLocationId: warehouseId, pageNumber: pageNumber, pageSize: pageSize);
             }
             catch (Exception ex)
             {

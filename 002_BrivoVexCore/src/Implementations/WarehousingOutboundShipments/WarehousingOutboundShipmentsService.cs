@@ -37,8 +37,8 @@ namespace BrivoVex.Core.Implementations
                 OutboundTrailer = trailer,
                 Description = "WMS Outbound Shipment",
                 Container = "",
-                OrderContainerType = OrderContainerType.WarehousingContainer,
-                Status = OrderContainerStatus.PartialShipmentInProgress,
+                OrderContainerType = OrderContainerType.WmsShipment,
+                Status = OrderContainerStatus.WmsShipmentOpen,
                 IntendedDestinationId = destination.Id
             };
 

@@ -195,13 +195,13 @@ namespace BrivoVex.Core.ViewModels.Containers
                 CanAssignDestination.Value = CanAdjustInventory.Value
                         && container != null
                         && container.Container != null
-                        && BrivoVex.Core.Common.In(container.Container.OrderContainerStatus, OrderContainerStatus.ReceivedOnDock, OrderContainerStatus.PutAway, OrderContainerStatus.Replenishment)
+                        && BrivoVex.Core.Common.In(container.Container.OrderContainerStatus, OrderContainerStatus.WmsReceived, OrderContainerStatus.WmsPutaway, OrderContainerStatus.WmsReplenishment)
                         && !(container.Container.WarehouseSlot?.DestinationLocationId).HasValue;
 
                 if (!CanAssignDestination.Value && container != null && container.Container != null)
                 {
                     string reason;
-                    if (!BrivoVex.Core.Common.In(container.Container.OrderContainerStatus, OrderContainerStatus.ReceivedOnDock, OrderContainerStatus.PutAway, OrderContainerStatus.Replenishment))
+                    if (!BrivoVex.Core.Common.In(container.Container.OrderContainerStatus, OrderContainerStatus.WmsReceived, OrderContainerStatus.WmsPutaway, OrderContainerStatus.WmsReplenishment))
                     {
                         reason = "The container must be in a received, replenishment or put away status in order to assign a new destination.";
                     }

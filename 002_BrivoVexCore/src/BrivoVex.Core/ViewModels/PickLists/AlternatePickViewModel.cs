@@ -124,7 +124,7 @@ namespace BrivoVex.Core.ViewModels.PickLists
                 LineQuantity = 0
             };
             
-            if (!container.OrderContainerStatus.In(new OrderContainerStatus?[] { OrderContainerStatus.PutAway, OrderContainerStatus.Replenishment })) { message.Message = "The selected container is not in a put away or replenishment slot";
+            if (!container.OrderContainerStatus.In(new OrderContainerStatus?[] { OrderContainerStatus.WmsPutaway, OrderContainerStatus.WmsReplenishment })) { message.Message = "The selected container is not in a put away or replenishment slot";
                 return message;
             }
 

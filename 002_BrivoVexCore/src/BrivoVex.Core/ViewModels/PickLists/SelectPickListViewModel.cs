@@ -159,7 +159,7 @@ namespace BrivoVex.Core.ViewModels.PickLists
                 var pickList = await _warehousingService.GetPickListByIdAsync(_selectedLocation.Id, message.PickListId);
                 if (pickList is object)
                 {
-                    if (pickList.Status == PickListStatus._5)
+                    if (pickList.Status == PickListStatus.Cancelled)
                     {
                         RemovePickListIfExists(message);
                     }
