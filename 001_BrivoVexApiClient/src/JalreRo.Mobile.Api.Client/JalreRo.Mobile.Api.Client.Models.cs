@@ -604,6 +604,21 @@ namespace JalreRo.Mobile.Api.Client
 	[System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "10.4.3.0 (Newtonsoft.Json v11.0.0.0)")]
 	public class WarehousingReceivedShipment
 	{
+		[Newtonsoft.Json.JsonProperty("id", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+		public System.Guid? Id { get; set; }
+
+		[Newtonsoft.Json.JsonProperty("orderNumber", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+		public string OrderNumber { get; set; }
+
+		[Newtonsoft.Json.JsonProperty("supplierName", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+		public string SupplierName { get; set; }
+
+		[Newtonsoft.Json.JsonProperty("status", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+		[Newtonsoft.Json.JsonConverter(typeof(SafeStringEnumConverter))]
+		public ReceivedShipmentStatus? Status { get; set; }
+
+		[Newtonsoft.Json.JsonProperty("receivedDate", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+		public System.DateTimeOffset? ReceivedDate { get; set; }
 	}
 
 	[System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "10.4.3.0 (Newtonsoft.Json v11.0.0.0)")]
@@ -629,11 +644,19 @@ namespace JalreRo.Mobile.Api.Client
 	[System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "10.4.3.0 (Newtonsoft.Json v11.0.0.0)")]
 	public class WarehousingUpdatePickListModel
 	{
+		[Newtonsoft.Json.JsonProperty("status", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+		[Newtonsoft.Json.JsonConverter(typeof(SafeStringEnumConverter))]
+		public PickListStatus? Status { get; set; }
+
+		[Newtonsoft.Json.JsonProperty("dueDate", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+		public System.DateTimeOffset? DueDate { get; set; }
 	}
 
 	[System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "10.4.3.0 (Newtonsoft.Json v11.0.0.0)")]
-	public class OutboundShipmentContainerMergeResultResponseWrapper
+	public class OutboundShipmentContainerMergeResultResponseWrapper : ResponseWrapper
 	{
+		[Newtonsoft.Json.JsonProperty("result", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+		public OutboundShipmentContainer Result { get; set; }
 	}
 
 	[System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "10.4.3.0 (Newtonsoft.Json v11.0.0.0)")]
