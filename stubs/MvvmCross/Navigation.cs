@@ -1,0 +1,201 @@
+// Stand-in for MvvmCross (navigation): builds the view model through IoC, raises BeforeNavigate (Cancel stops it),
+// prepares and initializes it, hands it to the presenter, and completes a navigation for a result when it is closed.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using MvvmCross.Navigation.EventArguments;
+using MvvmCross.Presenters;
+using MvvmCross.ViewModels;
+
+namespace MvvmCross.Navigation.EventArguments
+{
+    public interface IMvxNavigateEventArgs
+    {
+        IMvxViewModel ViewModel { get; }
+        bool Cancel { get; set; }
+    }
+
+    public class MvxNavigateEventArgs : EventArgs, IMvxNavigateEventArgs
+    {
+        public MvxNavigateEventArgs(IMvxViewModel viewModel)
+        {
+            ViewModel = viewModel;
+        }
+
+        public IMvxViewModel ViewModel { get; }
+        public bool Cancel { get; set; }
+    }
+}
+
+namespace MvvmCross.Navigation
+{
+    public delegate void BeforeNavigateEventHandler(object sender, IMvxNavigateEventArgs e);
+
+    public interface IMvxNavigationService
+    {
+        event BeforeNavigateEventHandler BeforeNavigate;
+
+        Task<bool> Navigate(IMvxViewModel viewModel, IMvxBundle presentationBundle = null, CancellationToken cancellationToken = default);
+        Task<bool> Navigate(Type viewModelType, IMvxBundle presentationBundle = null, CancellationToken cancellationToken = default);
+        Task<bool> Navigate<TViewModel>(IMvxBundle presentationBundle = null, CancellationToken cancellationToken = default) where TViewModel : IMvxViewModel;
+        Task<bool> Navigate<TViewModel, TParameter>(TParameter param, IMvxBundle presentationBundle = null, CancellationToken cancellationToken = default) where TViewModel : IMvxViewModel<TParameter>;
+        Task<TResult> Navigate<TViewModel, TResult>(IMvxBundle presentationBundle = null, CancellationToken cancellationToken = default) where TViewModel : IMvxViewModelResult<TResult>;
+        Task<TResult> Navigate<TViewModel, TParameter, TResult>(TParameter param, IMvxBundle presentationBundle = null, CancellationToken cancellationToken = default) where TViewModel : IMvxViewModel<TParameter, TResult>;
+        Task<bool> Close(IMvxViewModel viewModel, CancellationToken cancellationToken = default);
+        Task<bool> Close<TResult>(IMvxViewModelResult<TResult> viewModel, TResult result, CancellationToken cancellationToken = default);
+        Task<bool> ChangePresentation(MvxPresentationHint hint, CancellationToken cancellationToken = default);
+    }
+
+    public interface IMvxNavigationCache
+    {
+    }
+
+    public class MvxNavigationService : IMvxNavigationService
+    {
+        public MvxNavigationService(IMvxNavigationCache navigationCache, IMvxViewModelLoader viewModelLoader)
+        {
+            ViewModelLoader = viewModelLoader;
+        }
+
+        public event BeforeNavigateEventHandler BeforeNavigate;
+
+        public IMvxViewModelLoader ViewModelLoader { get; }
+        IMvxViewPresenter Presenter => Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
+
+        public Task<bool> Navigate(IMvxViewModel viewModel, IMvxBundle presentationBundle = null, CancellationToken cancellationToken = default) =>
+            Show(viewModel, vm => vm.Prepare());
+
+        public Task<bool> Navigate(Type viewModelType, IMvxBundle presentationBundle = null, CancellationToken cancellationToken = default) =>
+            Navigate(ViewModelLoader.LoadViewModel(viewModelType), presentationBundle, cancellationToken);
+
+        public Task<bool> Navigate<TViewModel>(IMvxBundle presentationBundle = null, CancellationToken cancellationToken = default) where TViewModel : IMvxViewModel =>
+            Navigate(typeof(TViewModel), presentationBundle, cancellationToken);
+
+        public Task<bool> Navigate<TViewModel, TParameter>(TParameter param, IMvxBundle presentationBundle = null, CancellationToken cancellationToken = default) where TViewModel : IMvxViewModel<TParameter> =>
+            Show(ViewModelLoader.LoadViewModel(typeof(TViewModel)), vm => ((TViewModel)vm).Prepare(param));
+
+        public Task<TResult> Navigate<TViewModel, TResult>(IMvxBundle presentationBundle = null, CancellationToken cancellationToken = default) where TViewModel : IMvxViewModelResult<TResult> =>
+            ShowForResult<TResult>(ViewModelLoader.LoadViewModel(typeof(TViewModel)), vm => vm.Prepare());
+
+        public Task<TResult> Navigate<TViewModel, TParameter, TResult>(TParameter param, IMvxBundle presentationBundle = null, CancellationToken cancellationToken = default) where TViewModel : IMvxViewModel<TParameter, TResult> =>
+            ShowForResult<TResult>(ViewModelLoader.LoadViewModel(typeof(TViewModel)), vm => ((TViewModel)vm).Prepare(param));
+
+        public async Task<bool> Close(IMvxViewModel viewModel, CancellationToken cancellationToken = default)
+        {
+            var closed = await Presenter.Close(viewModel);
+            // a view model that was waited on for a result and is closed without one gives default
+            (viewModel.GetType().GetProperty("CloseCompletionSource")?.GetValue(viewModel) as TaskCompletionSource<object>)?.TrySetResult(null);
+            return closed;
+        }
+
+        public async Task<bool> Close<TResult>(IMvxViewModelResult<TResult> viewModel, TResult result, CancellationToken cancellationToken = default)
+        {
+            var completion = viewModel.CloseCompletionSource;
+            var closed = await Presenter.Close(viewModel);
+            completion?.TrySetResult(result);
+            return closed;
+        }
+
+        public Task<bool> ChangePresentation(MvxPresentationHint hint, CancellationToken cancellationToken = default) =>
+            Presenter.ChangePresentation(hint);
+
+        async Task<bool> Show(IMvxViewModel viewModel, Action<IMvxViewModel> prepare)
+        {
+            var args = new MvxNavigateEventArgs(viewModel);
+            BeforeNavigate?.Invoke(this, args);
+            if (args.Cancel)
+                return false;
+            prepare(viewModel);
+            viewModel.InitializeTask = MvxNotifyTask.Create(viewModel.Initialize);
+            return await Presenter.Show(viewModel);
+        }
+
+        async Task<TResult> ShowForResult<TResult>(IMvxViewModel viewModel, Action<IMvxViewModel> prepare)
+        {
+            var completion = new TaskCompletionSource<object>();
+            ((IMvxViewModelResult<TResult>)viewModel).CloseCompletionSource = completion;
+            if (!await Show(viewModel, prepare))
+                return default(TResult);
+            var result = await completion.Task;
+            return result == null ? default(TResult) : (TResult)result;
+        }
+    }
+}
+
+namespace MvvmCross.Presenters
+{
+    /// <summary>Shows view models and closes them; the Android head has its own, the default one keeps them in order.</summary>
+    public interface IMvxViewPresenter
+    {
+        Task<bool> Show(IMvxViewModel viewModel);
+        Task<bool> Close(IMvxViewModel viewModel);
+        Task<bool> ChangePresentation(MvxPresentationHint hint);
+    }
+
+    public class MvxDefaultViewPresenter : IMvxViewPresenter
+    {
+        public List<IMvxViewModel> Shown { get; } = new List<IMvxViewModel>();
+
+        public Task<bool> Show(IMvxViewModel viewModel)
+        {
+            Shown.LastOrDefault()?.ViewDisappearing();
+            Shown.Add(viewModel);
+            viewModel.ViewCreated();
+            viewModel.ViewAppearing();
+            viewModel.ViewAppeared();
+            return Task.FromResult(true);
+        }
+
+        public Task<bool> Close(IMvxViewModel viewModel)
+        {
+            if (!Shown.Remove(viewModel))
+                return Task.FromResult(false);
+            viewModel.ViewDisappearing();
+            viewModel.ViewDisappeared();
+            viewModel.ViewDestroy(true);
+            Shown.LastOrDefault()?.ViewAppeared();
+            return Task.FromResult(true);
+        }
+
+        public Task<bool> ChangePresentation(MvxPresentationHint hint) => Task.FromResult(true);
+    }
+}
+
+namespace MvvmCross.Core
+{
+    using MvvmCross.IoC;
+    using MvvmCross.Logging;
+    using MvvmCross.Navigation;
+    using MvvmCross.Plugin.Messenger;
+
+    /// <summary>Sets up the framework's services and the application; a platform setup adds its own.</summary>
+    public class MvxSetup
+    {
+        public IMvxApplication Initialize(IMvxApplication application)
+        {
+            var ioc = Mvx.IoCProvider = new MvxIoCProvider();
+            ioc.RegisterSingleton<IMvxIoCProvider>(ioc);
+            ioc.RegisterSingleton<IMvxLogProvider>(new MvxConsoleLogProvider());
+            ioc.RegisterSingleton<IMvxMessenger>(new MvxMessengerHub());
+            ioc.RegisterSingleton<IMvxViewModelLoader>(new MvxViewModelLoader());
+            ioc.RegisterSingleton<IMvxNavigationService>(new MvxNavigationService(null, ioc.Resolve<IMvxViewModelLoader>()));
+            ioc.RegisterSingleton(CreateViewPresenter());
+            InitializeFirstChance();
+            application.Initialize();
+            InitializeLastChance();
+            return application;
+        }
+
+        protected virtual IMvxViewPresenter CreateViewPresenter() => new MvxDefaultViewPresenter();
+
+        protected virtual void InitializeFirstChance()
+        {
+        }
+
+        protected virtual void InitializeLastChance()
+        {
+        }
+    }
+}

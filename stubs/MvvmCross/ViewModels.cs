@@ -1,0 +1,205 @@
+// Stand-in for MvvmCross (view models): property change notification, the view model lifecycle,
+// bundles and hints, MvxNotifyTask, MvxObservableCollection, the application and its start.
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Collections.Specialized;
+using System.ComponentModel;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
+using MvvmCross.IoC;
+using MvvmCross.Navigation;
+
+namespace MvvmCross.ViewModels
+{
+    public abstract class MvxNotifyPropertyChanged : INotifyPropertyChanged
+    {
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        public void RaisePropertyChanged([CallerMemberName] string whichProperty = "") =>
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(whichProperty));
+
+        public void RaiseAllPropertiesChanged() => RaisePropertyChanged(string.Empty);
+
+        protected bool SetProperty<T>(ref T storage, T value, [CallerMemberName] string propertyName = null)
+        {
+            if (EqualityComparer<T>.Default.Equals(storage, value))
+                return false;
+            storage = value;
+            RaisePropertyChanged(propertyName);
+            return true;
+        }
+    }
+
+    public interface IMvxViewModel
+    {
+        void ViewCreated();
+        void ViewAppearing();
+        void ViewAppeared();
+        void ViewDisappearing();
+        void ViewDisappeared();
+        void ViewDestroy(bool viewFinishing = true);
+        void Prepare();
+        Task Initialize();
+        MvxNotifyTask InitializeTask { get; set; }
+    }
+
+    public interface IMvxViewModel<TParameter> : IMvxViewModel
+    {
+        void Prepare(TParameter parameter);
+    }
+
+    public interface IMvxViewModelResult<TResult> : IMvxViewModel
+    {
+        TaskCompletionSource<object> CloseCompletionSource { get; set; }
+    }
+
+    public interface IMvxViewModel<TParameter, TResult> : IMvxViewModel<TParameter>, IMvxViewModelResult<TResult>
+    {
+    }
+
+    public abstract class MvxViewModel : MvxNotifyPropertyChanged, IMvxViewModel
+    {
+        public MvxNotifyTask InitializeTask { get; set; }
+
+        public virtual void ViewCreated() { }
+        public virtual void ViewAppearing() { }
+        public virtual void ViewAppeared() { }
+        public virtual void ViewDisappearing() { }
+        public virtual void ViewDisappeared() { }
+        public virtual void ViewDestroy(bool viewFinishing = true) { }
+        public virtual void Prepare() { }
+        public virtual Task Initialize() => Task.CompletedTask;
+    }
+
+    public sealed class MvxNullViewModel : MvxViewModel
+    {
+    }
+
+    public interface IMvxBundle
+    {
+        IDictionary<string, string> Data { get; }
+    }
+
+    public class MvxBundle : IMvxBundle
+    {
+        public MvxBundle(IDictionary<string, string> data = null)
+        {
+            Data = data ?? new Dictionary<string, string>();
+        }
+
+        public IDictionary<string, string> Data { get; }
+    }
+
+    public class MvxPresentationHint
+    {
+        public MvxPresentationHint(MvxBundle body = null)
+        {
+            Body = body ?? new MvxBundle();
+        }
+
+        public MvxBundle Body { get; }
+    }
+
+    /// <summary>Runs a task and keeps its outcome (and its exception) for binding.</summary>
+    public sealed class MvxNotifyTask
+    {
+        MvxNotifyTask(Func<Task> action)
+        {
+            Task = Run(action);
+        }
+
+        public static MvxNotifyTask Create(Func<Task> asyncAction) => new MvxNotifyTask(asyncAction);
+
+        public Task Task { get; }
+        public Exception Exception { get; private set; }
+        public bool IsCompleted => Task.IsCompleted;
+        public bool IsFaulted => Exception != null;
+
+        async Task Run(Func<Task> action)
+        {
+            try
+            {
+                await action();
+            }
+            catch (Exception e)
+            {
+                Exception = e;
+                Console.WriteLine("[MvxNotifyTask] " + e);
+            }
+        }
+    }
+
+    public class MvxObservableCollection<T> : ObservableCollection<T>
+    {
+        public MvxObservableCollection()
+        {
+        }
+
+        public MvxObservableCollection(IEnumerable<T> items) : base(items)
+        {
+        }
+
+        public void AddRange(IEnumerable<T> items)
+        {
+            foreach (var item in items)
+                Items.Add(item);
+            OnPropertyChanged(new PropertyChangedEventArgs(nameof(Count)));
+            OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
+        }
+    }
+
+    public interface IMvxApplication
+    {
+        void Initialize();
+    }
+
+    public interface IMvxAppStart
+    {
+        Task StartAsync(object hint = null);
+    }
+
+    public class MvxAppStart<TViewModel> : IMvxAppStart where TViewModel : IMvxViewModel
+    {
+        readonly IMvxNavigationService _navigationService;
+
+        public MvxAppStart(IMvxApplication application, IMvxNavigationService navigationService)
+        {
+            _navigationService = navigationService;
+        }
+
+        public Task StartAsync(object hint = null) => _navigationService.Navigate<TViewModel>();
+    }
+
+    public abstract class MvxApplication : IMvxApplication
+    {
+        public virtual void Initialize()
+        {
+        }
+
+        protected IEnumerable<Type> CreatableTypes() => GetType().GetTypeInfo().Assembly.CreatableTypes();
+
+        protected void RegisterAppStart<TViewModel>() where TViewModel : IMvxViewModel
+        {
+            Mvx.IoCProvider.RegisterSingleton<IMvxAppStart>(() => new MvxAppStart<TViewModel>(this, Mvx.IoCProvider.Resolve<IMvxNavigationService>()));
+        }
+    }
+
+    public interface IMvxViewModelLoader
+    {
+        IMvxViewModel LoadViewModel(Type viewModelType);
+    }
+
+    public class MvxViewModelLoader : IMvxViewModelLoader
+    {
+        public IMvxViewModel LoadViewModel(Type viewModelType) => (IMvxViewModel)Mvx.IoCProvider.IoCConstruct(viewModelType);
+    }
+
+    public class MvxViewModelViewTypeFinder
+    {
+        public MvxViewModelViewTypeFinder(object viewModelByNameLookup, object viewModelTypeFinder)
+        {
+        }
+    }
+}
