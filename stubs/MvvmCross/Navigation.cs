@@ -178,7 +178,6 @@ namespace MvvmCross.Core
             var ioc = Mvx.IoCProvider = new MvxIoCProvider();
             ioc.RegisterSingleton<IMvxIoCProvider>(ioc);
             ioc.RegisterSingleton<IMvxLogProvider>(new MvxConsoleLogProvider());
-            ioc.RegisterSingleton<IMvxMessenger>(new MvxMessengerHub());
             ioc.RegisterSingleton<IMvxViewModelLoader>(new MvxViewModelLoader());
             ioc.RegisterSingleton<IMvxNavigationService>(new MvxNavigationService(null, ioc.Resolve<IMvxViewModelLoader>()));
             ioc.RegisterSingleton(CreateViewPresenter());

@@ -47,7 +47,7 @@ namespace BrivoVex.Core.ViewModels.Containers
 
 		public override Task<bool> CanNavigate()
 		{
-			return Task.FromResult(Common.HasLocationSelected(_locationsService));
+			return Task.FromResult(BrivoVex.Core.Common.HasLocationSelected(_locationsService));
 		}
 
 		public override void ViewAppeared()
@@ -74,7 +74,7 @@ namespace BrivoVex.Core.ViewModels.Containers
         public async Task OnContainerScannedAsync()
         {
             string containerNumber = ScannedContainerNumber.Value;
-            if (containerNumber != null && Common.EndsWithFieldTerminator(containerNumber))
+            if (containerNumber != null && BrivoVex.Core.Common.EndsWithFieldTerminator(containerNumber))
             {       
                 string trimmedContainerNumber = containerNumber.Trim();
                 ScannedContainerNumber.Value = trimmedContainerNumber;

@@ -1,7 +1,7 @@
 using Acr.UserDialogs;
 using JalreRo.Mobile.Api.Client;
 using JalreRo.Mobile.Api.Client.Interfaces;
-using BrivoVex.Core.Common;
+using static BrivoVex.Core.Common;
 using BrivoVex.Core.Interfaces;
 using BrivoVex.Core.Models;
 using BrivoVex.Core.ViewModels.Base;

@@ -59,7 +59,7 @@ namespace BrivoVex.Core.ViewModels.PickLists
 
         public override Task<bool> CanNavigate()
         {
-            return Task.FromResult(Common.HasLocationSelected(_locationsService));
+            return Task.FromResult(BrivoVex.Core.Common.HasLocationSelected(_locationsService));
         }
         
         public async void OnContainerScannedAsync(object sender = null, EventArgs e = null)

@@ -4,7 +4,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Acr.UserDialogs;
 using JalreRo.Mobile.Api.Client.Interfaces;
-using BrivoVex.Core.Common;
+using static BrivoVex.Core.Common;
 using BrivoVex.Core.Interfaces;
 using BrivoVex.Core.Models;
 using Microsoft.AspNetCore.SignalR.Client;

@@ -69,7 +69,7 @@ namespace BrivoVex.Core.ViewModels.Receiving
         
         public override Task<bool> CanNavigate()
         {
-            return Task.FromResult(Common.HasLocationSelected(_locationsService));
+            return Task.FromResult(BrivoVex.Core.Common.HasLocationSelected(_locationsService));
         }
         
         public override async Task ExecuteRefreshCommandAsync()

@@ -157,7 +157,7 @@ namespace BrivoVex.Core.ViewModels.Shipments
 
         public override Task<bool> CanNavigate()
         {
-            return Task.FromResult(Common.HasLocationSelected(_locationsService));
+            return Task.FromResult(BrivoVex.Core.Common.HasLocationSelected(_locationsService));
         }
     }
 }

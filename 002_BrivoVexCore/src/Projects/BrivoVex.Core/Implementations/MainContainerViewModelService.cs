@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 using JalreRo.Mobile.Api.Client;
-using BrivoVex.Core.Extensions;
 using BrivoVex.Core.Interfaces;
 using BrivoVex.Core.Models;
 using BrivoVex.Core.Models.Messages;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using BrivoVex.Core.Extensions;
 using BrivoVex.Core.Interfaces;
 using BrivoVex.Core.Models;
 

@@ -422,7 +422,7 @@ namespace BrivoVex.Core.ViewModels.Shipments
 
         public override Task<bool> CanNavigate()
         {
-            return Task.FromResult(Common.HasLocationSelected(_locationsService));
+            return Task.FromResult(BrivoVex.Core.Common.HasLocationSelected(_locationsService));
         }
 
         protected override void AddValidationRules(MvvmValidation.ValidationHelper validator)

@@ -1,7 +1,5 @@
-using BrivoVex.Core.Exceptions;
 using BrivoVex.Core.Interfaces;
 using BrivoVex.Core.Models;
-using BrivoVex.Core.Services;
 using MvvmCross.Commands;
 using MvvmCross.Plugin;
 using System;

@@ -3,7 +3,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Acr.UserDialogs;
 using JalreRo.Mobile.Api.Client.Interfaces;
-using BrivoVex.Core.Common;
+using static BrivoVex.Core.Common;
 using BrivoVex.Core.Interfaces;
 using BrivoVex.Core.Models;
 using BrivoVex.Core.ViewModels.PickLists;

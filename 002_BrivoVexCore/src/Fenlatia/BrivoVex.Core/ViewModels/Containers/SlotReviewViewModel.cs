@@ -1,11 +1,10 @@
 using JalreRo.Mobile.Api.Client;
-using BrivoVex.Core.Common;
+using static BrivoVex.Core.Common;
 using BrivoVex.Core.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using BrivoVex.Core.Constants;
 using MvvmCross.Plugin.FieldBinding;
 
 namespace BrivoVex.Core.ViewModels.Containers

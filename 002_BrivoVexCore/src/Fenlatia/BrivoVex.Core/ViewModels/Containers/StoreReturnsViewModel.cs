@@ -1,6 +1,5 @@
 using JalreRo.Mobile.Api.Client;
-using BrivoVex.Core.Common;
-using BrivoVex.Core.Constants;
+using static BrivoVex.Core.Common;
 using BrivoVex.Core.Interfaces;
 using BrivoVex.Core.Models;
 using System;

@@ -1,0 +1,10 @@
+
+namespace BrivoVex.Core.Interfaces
+{
+    public interface IAppVersion
+    {
+        string GetVersion();
+        int GetBuild();
+        void UpdateApp();
+    }
+}

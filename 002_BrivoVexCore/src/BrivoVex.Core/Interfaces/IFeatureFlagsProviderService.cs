@@ -1,0 +1,10 @@
+using BrivoVex.Core.Models;
+
+namespace BrivoVex.Core.Interfaces
+{
+    public interface IFeatureFlagsProviderService
+    {
+        FeatureFlags GetFeatureFlags();
+        void SetFeatureFlags(object flags);
+    }
+}

@@ -1,0 +1,10 @@
+using System.Threading.Tasks;
+using JalreRo.Mobile.Api.Client;
+
+namespace BrivoVex.Core.Interfaces
+{
+    public interface ILoadsService
+    {
+        Task<CompanyLoadWMSSimplifiedPagedResponse> GetsLoadsForDestinationId(long destinationLocationId, int pageNumber, int pageSize);
+    }
+}

@@ -1,0 +1,8 @@
+
+namespace BrivoVex.Core.Interfaces
+{
+    public interface IUserSessionExpiredNotifyService
+    {
+        void Notify();
+    }
+}

@@ -1,0 +1,8 @@
+namespace BrivoVex.Core.Models
+{
+    public enum ReturnToView
+    {
+        None = 0,
+        CompleteShipmentViewModel = 1
+    }
+}
