@@ -85,17 +85,15 @@ namespace MvvmCross.Navigation
         public async Task<bool> Close(IMvxViewModel viewModel, CancellationToken cancellationToken = default)
         {
             var closed = await Presenter.Close(viewModel);
-            // a view model that was waited on for a result and is closed without one gives default
-            (viewModel.GetType().GetProperty("CloseCompletionSource")?.GetValue(viewModel) as TaskCompletionSource<object>)?.TrySetResult(null);
+            viewModel.CompleteWithoutResult();
             return closed;
         }
 
         public async Task<bool> Close<TResult>(IMvxViewModelResult<TResult> viewModel, TResult result, CancellationToken cancellationToken = default)
         {
-            var completion = viewModel.CloseCompletionSource;
-            var closed = await Presenter.Close(viewModel);
-            completion?.TrySetResult(result);
-            return closed;
+            // the waiting navigation goes on once the view is closed: its continuation runs asynchronously
+            viewModel.CloseCompletionSource?.TrySetResult(result);
+            return await Presenter.Close(viewModel);
         }
 
         public Task<bool> ChangePresentation(MvxPresentationHint hint, CancellationToken cancellationToken = default) =>
@@ -114,7 +112,7 @@ namespace MvvmCross.Navigation
 
         async Task<TResult> ShowForResult<TResult>(IMvxViewModel viewModel, Action<IMvxViewModel> prepare)
         {
-            var completion = new TaskCompletionSource<object>();
+            var completion = new TaskCompletionSource<object>(TaskCreationOptions.RunContinuationsAsynchronously);
             ((IMvxViewModelResult<TResult>)viewModel).CloseCompletionSource = completion;
             if (!await Show(viewModel, prepare))
                 return default(TResult);

@@ -73,6 +73,22 @@ namespace MvvmCross.ViewModels
         public virtual Task Initialize() => Task.CompletedTask;
     }
 
+    public static class MvxViewModelExtensions
+    {
+        /// <summary>A view model waited on for a result that goes away without one gives default.</summary>
+        public static void CompleteWithoutResult(this IMvxViewModel viewModel) =>
+            (viewModel?.GetType().GetProperty("CloseCompletionSource")?.GetValue(viewModel) as TaskCompletionSource<object>)?.TrySetResult(null);
+
+        /// <summary>Builds a view model that is shown without navigation (a host activity's) and starts its lifecycle.</summary>
+        public static IMvxViewModel LoadAndInitialize(Type viewModelType)
+        {
+            var viewModel = Mvx.IoCProvider.Resolve<IMvxViewModelLoader>().LoadViewModel(viewModelType);
+            viewModel.Prepare();
+            viewModel.InitializeTask = MvxNotifyTask.Create(viewModel.Initialize);
+            return viewModel;
+        }
+    }
+
     public sealed class MvxNullViewModel : MvxViewModel
     {
     }
@@ -157,6 +173,7 @@ namespace MvvmCross.ViewModels
 
     public interface IMvxAppStart
     {
+        bool IsStarted { get; }
         Task StartAsync(object hint = null);
     }
 
@@ -169,7 +186,13 @@ namespace MvvmCross.ViewModels
             _navigationService = navigationService;
         }
 
-        public Task StartAsync(object hint = null) => _navigationService.Navigate<TViewModel>();
+        public bool IsStarted { get; private set; }
+
+        public Task StartAsync(object hint = null)
+        {
+            IsStarted = true;
+            return _navigationService.Navigate<TViewModel>();
+        }
     }
 
     public abstract class MvxApplication : IMvxApplication

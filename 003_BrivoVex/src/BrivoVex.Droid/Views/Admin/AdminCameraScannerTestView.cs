@@ -1,6 +1,5 @@
 using Android.App;
 using BrivoVex.Core.ViewModels.Admin;
-using BrivoVex.Droid.Presenters.Attributes;
 
 namespace BrivoVex.Droid.Views.Admin
 {

@@ -1,6 +1,5 @@
 using Android.App;
 using BrivoVex.Core.ViewModels.Admin;
-using BrivoVex.Droid.Presenters.Attributes;
 using MvvmCross.Platforms.Android.Presenters.Attributes;
 using BrivoVex.Core.ViewModels.Main;
 using MvvmCross.Plugin.Messenger;

@@ -1,6 +1,5 @@
 using Android.App;
 using BrivoVex.Core.ViewModels.Common;
-using BrivoVex.Droid.Presenters.Attributes;
 
 namespace BrivoVex.Droid.Views.Common
 {

@@ -1,0 +1,15 @@
+using BrivoVex.Core.ViewModels.Main;
+using BrivoVex.Core.ViewModels.Receiving;
+using MvvmCross.Platforms.Android.Presenters.Attributes;
+
+namespace BrivoVex.Droid.Views.Receiving
+{
+    [MvxFragmentPresentation(typeof(MainContainerViewModel), Resource.Id.main_content, true,
+        popBackStack: MvxPopBackStack.ToRoot)]
+    public class AssignScheduledLoadView : BaseFragment<AssignScheduledLoadViewModel>
+    {
+        protected override int FragmentLayoutId => Resource.Layout.fragment_assign_scheduled_load;
+
+        protected override string Title => GetString(Resource.String.title_assign_scheduled_load);
+    }
+}
