@@ -38,6 +38,8 @@ namespace AndroidDevice
         /// <summary>Creates the application and opens the launcher activity, as Android does when the app is tapped.</summary>
         public void Start()
         {
+            while (Activity.Current != null)
+                Activity.Current.Finish();
             SynchronizationContext.SetSynchronizationContext(_loop);
             new MainApplication(IntPtr.Zero, Android.Runtime.JniHandleOwnership.DoNotTransfer).OnCreate();
             var launcher = (string)AppResources.Manifest.Descendants("activity")

@@ -43,6 +43,7 @@ namespace BrivoVex.Core.Implementations
                 _messenger.Publish(new UserLoggedOutMessage(this));
                 _expiredNotifyService.Notify();
                 NavigationService.Navigate<LoginViewModel>().GetAwaiter().GetResult();
+                return;
             }
 
             if (e.ViewModel is BaseViewModel vm)
