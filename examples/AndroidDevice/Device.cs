@@ -113,6 +113,9 @@ namespace AndroidDevice
             return row;
         }
 
+        /// <summary>Whether the field bound to that view model field has the focus.</summary>
+        public bool Focused(string field) => Bound(x => x.Target == "Text" && x.Path == field)?.View.HasFocus == true;
+
         public void Camera(string barcode) => MobileBarcodeScanner.NextBarcodes.Enqueue(barcode);
 
         public void Photo(string file) => CrossMedia.NextPhotos.Enqueue(file);
@@ -141,6 +144,9 @@ namespace AndroidDevice
                 return "(the app is closed)";
             var text = new List<string> { $"== {activity.Title} [{TopViewModel?.GetType().Name}]" };
             Describe(TopViewModel, text, "  ");
+            var focused = Views().FirstOrDefault(x => x.HasFocus);
+            if (focused != null)
+                text.Add($"  (focus: {MvxBinding.Of(focused).FirstOrDefault()?.Path})");
             var host = (activity as IMvxAndroidView)?.ViewModel;
             if (host != null && host != TopViewModel)
             {
@@ -152,7 +158,7 @@ namespace AndroidDevice
 
         static void Describe(object viewModel, List<string> text, string indent)
         {
-            if (viewModel == null)
+            if (viewModel == null || indent.Length > 6)
                 return;
             var members = viewModel.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance).Select(x => (x.Name, Value: x.GetValue(viewModel)))
                 .Concat(viewModel.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance)
@@ -169,7 +175,12 @@ namespace AndroidDevice
                     text.Add($"{indent}{name}: {list.Count}");
                     text.AddRange(list.Select((row, i) => $"{indent}  {i}: {Format(row)}"));
                 }
-                else if (value.GetType().Namespace?.StartsWith("JalreRo") == true || value.GetType().Namespace?.StartsWith("BrivoVex.Core.Models") == true)
+                else if (value is IMvxViewModel || value.GetType().Namespace?.StartsWith("BrivoVex.Core.Models") == true)
+                {
+                    text.Add($"{indent}{name}:");
+                    Describe(value, text, indent + "  ");
+                }
+                else if (value.GetType().Namespace?.StartsWith("JalreRo") == true)
                     text.Add($"{indent}{name} = {Format(value)}");
             }
         }
@@ -177,7 +188,7 @@ namespace AndroidDevice
         static string Format(object row)
         {
             var settings = new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore, ReferenceLoopHandling = ReferenceLoopHandling.Ignore, MaxDepth = 4, Error = (s, e) => e.ErrorContext.Handled = true, Converters = { new TypeNameConverter() } };
-            var json = row is string || row.GetType().IsPrimitive ? row.ToString() : JsonConvert.SerializeObject(row, settings);
+            var json = row is string || row is Enum || row.GetType().IsPrimitive ? row.ToString() : JsonConvert.SerializeObject(row, settings);
             return json.Length > 240 ? json.Substring(0, 240) + "…" : json;
         }
     }

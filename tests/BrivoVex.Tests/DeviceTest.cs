@@ -65,6 +65,14 @@ namespace BrivoVex.Tests
             Device.Tap("LocationSelectedAsync", "FilteredLocations", "0");
         }
 
+        /// <summary>Taps the menu item with that title on the menu screen.</summary>
+        protected void Open(string title)
+        {
+            var groups = Shown<BrivoVex.Core.ViewModels.Menu.MenuLandingViewModel>().MenuItemGroups.Value.ToList();
+            var group = groups.FindIndex(x => x.Any(y => y.Title == title));
+            Device.Tap("OnMenuItemClickAsync", "MenuItemGroups", $"{group}/{groups[group].FindIndex(x => x.Title == title)}");
+        }
+
         public void Dispose()
         {
             Console.SetOut(_console);
