@@ -113,6 +113,9 @@ namespace AndroidDevice
             return row;
         }
 
+        /// <summary>Runs what reached the device (a hub message, a reply) until it is idle again.</summary>
+        public void Idle() => _loop.RunUntilIdle();
+
         /// <summary>Whether the field bound to that view model field has the focus.</summary>
         public bool Focused(string field) => Bound(x => x.Target == "Text" && x.Path == field)?.View.HasFocus == true;
 
@@ -187,9 +190,24 @@ namespace AndroidDevice
 
         static string Format(object row)
         {
-            var settings = new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore, ReferenceLoopHandling = ReferenceLoopHandling.Ignore, MaxDepth = 4, Error = (s, e) => e.ErrorContext.Handled = true, Converters = { new TypeNameConverter() } };
+            var settings = new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore, ReferenceLoopHandling = ReferenceLoopHandling.Ignore, MaxDepth = 4, Error = (s, e) => e.ErrorContext.Handled = true, Converters = { new TypeNameConverter() }, ContractResolver = new DataOnlyResolver() };
             var json = row is string || row is Enum || row.GetType().IsPrimitive ? row.ToString() : JsonConvert.SerializeObject(row, settings);
             return json.Length > 240 ? json.Substring(0, 240) + "…" : json;
+        }
+    }
+
+    /// <summary>Writes rows as data: no commands, actions, tasks or view models.</summary>
+    class DataOnlyResolver : Newtonsoft.Json.Serialization.DefaultContractResolver
+    {
+        protected override Newtonsoft.Json.Serialization.JsonProperty CreateProperty(MemberInfo member, MemberSerialization memberSerialization)
+        {
+            var property = base.CreateProperty(member, memberSerialization);
+            var type = property.PropertyType;
+            property.Ignored |= typeof(System.Threading.Tasks.Task).IsAssignableFrom(type) || typeof(Delegate).IsAssignableFrom(type)
+                || typeof(System.Windows.Input.ICommand).IsAssignableFrom(type) || typeof(IMvxViewModel).IsAssignableFrom(type) || type == typeof(MvxNotifyTask);
+            // a row's own values first, what it contains after
+            property.Order = type == typeof(string) || type.IsValueType ? 0 : 1;
+            return property;
         }
     }
 

@@ -65,6 +65,29 @@ namespace BrivoVex.Tests
             Device.Tap("LocationSelectedAsync", "FilteredLocations", "0");
         }
 
+        /// <summary>What someone else does on the JalreRo API meanwhile (a route called with a token of the administrator's).</summary>
+        protected void CallApi(string routeAndQuery, string jsonBody = "")
+        {
+            lock (State)
+                State.Sessions["other-user"] = new Session { User = State.Data.Users[0], Expires = DateTimeOffset.UtcNow.AddHours(1) };
+            using var client = new System.Net.Http.HttpClient();
+            client.DefaultRequestHeaders.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", "other-user");
+            var response = client.PostAsync(Environment.GetEnvironmentVariable("JALRERO_API_ENDPOINT") + "/api/" + routeAndQuery,
+                new System.Net.Http.StringContent(jsonBody, System.Text.Encoding.UTF8, "application/json")).GetAwaiter().GetResult();
+            Assert.True(response.IsSuccessStatusCode);
+        }
+
+        /// <summary>Lets the device take in what reaches it (a hub message) until the condition holds, five seconds at most.</summary>
+        protected void WaitFor(Func<bool> condition)
+        {
+            for (var i = 0; i < 50 && !condition(); i++)
+            {
+                Device.Idle();
+                Thread.Sleep(100);
+            }
+            Assert.True(condition());
+        }
+
         /// <summary>Taps the menu item with that title on the menu screen.</summary>
         protected void Open(string title)
         {

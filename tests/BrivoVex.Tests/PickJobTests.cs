@@ -1,0 +1,124 @@
+using System.Linq;
+using BrivoVex.Core.ViewModels.Common;
+using BrivoVex.Core.ViewModels.PickLists;
+using JalreRo.Mobile.Api.Client;
+using Xunit;
+
+namespace BrivoVex.Tests
+{
+    /// <summary>Jobs 11 and 12: pick lists and picking.</summary>
+    public class PickJobTests : DeviceTest
+    {
+        SelectPickListViewModel OpenPickLists()
+        {
+            Start("y\n");
+            LogInAt("admin", "admin-pass", "Harbourside");
+            Open("Pick");
+            var lists = Shown<SelectPickListViewModel>();
+            WaitFor(() => lists.IsInitialized.Value);
+            return lists;
+        }
+
+        static long?[] Ids(SelectPickListViewModel lists) => lists.PickLists.Value.Select(x => x.Id).ToArray();
+
+        PickListItemOrder Order(long id) => State.Data.PickLists.SelectMany(x => x.Items).SelectMany(x => x.Orders).Single(x => x.PickListItemOrderId == id);
+
+        [Fact]
+        public void Pick_lists_page_filter_keep_their_filters_and_open_an_assigned_list()
+        {
+            var lists = OpenPickLists();
+            Assert.Equal(25, lists.PickLists.Value.Count);
+            Device.Tap("LoadMorePickListsAsync");
+            Assert.Equal(28, lists.PickLists.Value.Count);
+
+            Device.Tap("DateSelectedCommand", "DateFilterOptions", "1");
+            Device.Tap("LocationSelectedCommand", "LocationFilterOptions", "2");
+            Device.Tap("ApplyFilters");
+            Assert.Equal(new long?[] { 3002 }, Ids(lists));
+            Device.Back();
+            Open("Pick");
+            lists = Shown<SelectPickListViewModel>();
+            Assert.Equal(new long?[] { 3002 }, Ids(lists));
+            Device.Tap("ResetFilters");
+            Assert.Equal(25, lists.PickLists.Value.Count);
+
+            Device.Tap("PickListSelectedAsync", "PickLists", "0");
+            Assert.Equal(3001, Shown<SelectPickListItemsViewModel>().PickListNumber);
+            Assert.True(State.Data.PickLists.Single(x => x.Id == 3001).IsAssigned);
+        }
+
+        [Fact]
+        public void Pick_lists_follow_the_hub_when_lists_are_cancelled_changed_and_added()
+        {
+            var lists = OpenPickLists();
+
+            CallApi("WarehousingPickList/UpdatePickListStatusAndDueDate?companyLocationId=1&pickListId=3003", "{\"status\":\"Cancelled\"}");
+            WaitFor(() => !Ids(lists).Contains(3003));
+
+            CallApi("WarehousingPickList/UpdatePickListStatusAndDueDate?companyLocationId=1&pickListId=3001", "{\"status\":\"InProgress\"}");
+            WaitFor(() => lists.PickLists.Value.Single(x => x.Id == 3001).Status == PickListStatus.InProgress);
+
+            CallApi("WarehousingPickList/ResetTestData?companyLocationId=0&locationNumber=1");
+            WaitFor(() => lists.PickListsAdded.Value);
+        }
+
+        [Fact]
+        public void Picking_moves_the_quantity_into_the_scanned_container_and_a_full_pallet_completes_the_list()
+        {
+            var lists = OpenPickLists();
+            Device.Tap("PickListSelectedAsync", "PickLists", "1");
+            var pick = Shown<SelectPickListItemsViewModel>();
+            Assert.Equal(new[] { "C", "R" }, pick.ZoneItems.Value.Select(x => x.Zone));
+
+            Device.Scan("ScanValue", "C");
+            Assert.Equal("C", pick.FilterZone.Value);
+            Device.Scan("ScanValue", "LPN0001012");
+            Assert.Equal(3, Shown<ConfirmQuantityViewModel>().QuantityComponentViewModel.MaximumQuantity.Value);
+            Device.Tap("SaveAsync");
+            Device.Scan("Container", "TOTE0010");
+            Device.Tap("OnBarcodeConfirmedAsync");
+            Assert.Equal(3, Order(3212).QuantityPicked);
+            Assert.Equal(3, State.Container(1, "TOTE0010").Lines.Single().Quantity);
+            Assert.Contains(Shown<SelectPickListItemsViewModel>().ZoneItems.Value, x => x.Zone == "Picked");
+
+            Device.Scan("ScanValue", "LPN0001005");
+            Device.Tap("OnConfirmPickAsync");
+            Assert.Equal(PickListStatus.Completed, State.Data.PickLists.Single(x => x.Id == 3002).Status);
+            Assert.DoesNotContain(3002, Ids(Shown<SelectPickListViewModel>()));
+        }
+
+        [Fact]
+        public void Picking_refuses_an_unknown_scan_and_a_different_LPN_for_a_full_pallet()
+        {
+            OpenPickLists();
+            Device.Tap("PickListSelectedAsync", "PickLists", "1");
+
+            Device.Scan("ScanValue", "LPN7777777");
+            Assert.Contains("[Alert] Unexpected LPN Scanned", Output.ToString());
+
+            Device.Tap("OrderSelectedAsync", "FilteredIncompleteZoneItems", "1/0/0");
+            var options = Shown<PromptDialogViewModel>().Options.Value;
+            Assert.Equal("Continue with selected LPN: LPN0001005", options[0].Value);
+            Assert.True(options[1].Disabled);
+        }
+
+        [Fact]
+        public void Alternate_pick_shows_valid_and_invalid_containers_and_switches_the_order()
+        {
+            OpenPickLists();
+            Device.Tap("PickListSelectedAsync", "PickLists", "2");
+            Device.Tap("OrderSelectedAsync", "FilteredIncompleteZoneItems", "0/0/0");
+            Device.Tap("SelectOptionAsync", "Options", "1");
+
+            Device.Scan("ScannedValue", "A-01-01");
+            var alternate = Shown<AlternatePickViewModel>();
+            Assert.Equal("LPN0001001", alternate.ValidContainers.Value.Single().Container.Container);
+            Assert.Equal("The selected container does not contain the correct item", alternate.InvalidContainers.Value.Single().Message);
+
+            Device.Scan("ScannedValue", "LPN0001001");
+            Device.Tap("ContainerSelectedAsync", "ValidContainers", "0");
+            Shown<ConfirmQuantityViewModel>();
+            Assert.Equal(1001, Order(3311).Container.Id);
+        }
+    }
+}
