@@ -240,10 +240,14 @@ namespace AndroidDevice
 
         public override void Send(SendOrPostCallback d, object state) => d(state);
 
-        /// <summary>Runs posted work until none comes, no request is in flight and the process has stopped working for a moment.</summary>
+        /// <summary>
+        /// Runs posted work until none comes, no request is in flight, no notify task is running and the process has stopped
+        /// working for a moment; a notify task that waits on the user (a screen opened for a result) is let be after two seconds.
+        /// </summary>
         public void RunUntilIdle()
         {
             var deadline = DateTime.UtcNow.AddSeconds(30);
+            var quietSince = DateTime.UtcNow;
             var process = System.Diagnostics.Process.GetCurrentProcess();
             while (DateTime.UtcNow < deadline)
             {
@@ -252,10 +256,13 @@ namespace AndroidDevice
                 if (_work.TryTake(out var item, 200))
                 {
                     item.Item1(item.Item2);
+                    quietSince = DateTime.UtcNow;
                     continue;
                 }
                 process.Refresh();
-                if (Volatile.Read(ref _requestsInFlight) == 0 && process.TotalProcessorTime - busy < TimeSpan.FromMilliseconds(20))
+                if (Volatile.Read(ref _requestsInFlight) > 0 || process.TotalProcessorTime - busy >= TimeSpan.FromMilliseconds(20))
+                    quietSince = DateTime.UtcNow;
+                else if (MvxNotifyTask.Running == 0 || DateTime.UtcNow - quietSince > TimeSpan.FromSeconds(2))
                     return;
             }
         }

@@ -128,6 +128,11 @@ namespace MvvmCross.ViewModels
 
         public static MvxNotifyTask Create(Func<Task> asyncAction) => new MvxNotifyTask(asyncAction);
 
+        static int _running;
+
+        /// <summary>How many notify tasks have not finished yet.</summary>
+        public static int Running => _running;
+
         public Task Task { get; }
         public Exception Exception { get; private set; }
         public bool IsCompleted => Task.IsCompleted;
@@ -135,6 +140,7 @@ namespace MvvmCross.ViewModels
 
         async Task Run(Func<Task> action)
         {
+            System.Threading.Interlocked.Increment(ref _running);
             try
             {
                 await action();
@@ -143,6 +149,10 @@ namespace MvvmCross.ViewModels
             {
                 Exception = e;
                 Console.WriteLine("[MvxNotifyTask] " + e);
+            }
+            finally
+            {
+                System.Threading.Interlocked.Decrement(ref _running);
             }
         }
     }
