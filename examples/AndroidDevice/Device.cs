@@ -91,9 +91,12 @@ namespace AndroidDevice
                     ?? throw new InvalidOperationException($"No list on the screen shows {list}");
                 var view = (IMvxItemsView)source.View;
                 var row = Row(view.ItemsSource, index);
-                var action = MvxBinding.Of(source.View).FirstOrDefault(x => x.Path == method)
-                    ?? throw new InvalidOperationException($"The list {list} does nothing with {method}");
-                if (action.Target == "SelectedItem")
+                var action = MvxBinding.Of(source.View).FirstOrDefault(x => x.Path == method);
+                if (action == null)
+                    // a button inside the row, bound to the row's own command
+                    ((System.Windows.Input.ICommand)(row.GetType().GetProperty(method)?.GetValue(row)
+                        ?? throw new InvalidOperationException($"The list {list} does nothing with {method}"))).Execute(row);
+                else if (action.Target == "SelectedItem")
                     ((MvxSpinner)view).SelectedItem = row;
                 else
                     (action.Target == "ItemLongClick" ? view.ItemLongClick : view.ItemClick).Execute(row);

@@ -341,6 +341,21 @@ namespace JalreRoApi
             ["WarehousingOutboundShipments/CompleteWarehousingOutboundShipment"] = c => Complete(c, null),
             ["WarehousingOutboundShipments/CompleteAndAssignLoadToIndirectDestinationWarehousingOutboundShipment"] = c => Complete(c, c.Long("loadId")),
             ["WarehousingOutboundShipments/CompleteAndAssignLoadToNonStoreDestinationWarehousingOutboundShipment"] = c => Complete(c, c.Long("loadId")),
+            ["Orders/MergeFiles"] = c =>
+            {
+                var merged = new List<OrderFileViewModel>();
+                foreach (var file in c.Body<List<OrderFileViewModel>>() ?? new List<OrderFileViewModel>())
+                {
+                    var shipment = c.State.Data.OutboundShipments.FirstOrDefault(x => x.ContainerId == file.ContainerId && x.CompanyLocationId.ToString() == c.Text("companyLocationId"));
+                    if (shipment == null)
+                        continue;
+                    var saved = SaveFile(c, shipment, file);
+                    shipment.Files.Add(saved);
+                    merged.Add(saved);
+                    NotifyShipment(c, shipment, "OutboundShipmentUpdated");
+                }
+                return merged;
+            },
             ["WarehousingLoads/GetLoadsAvailableToBeAssignedToWMSOutboundShipment"] = c =>
             {
                 var loads = c.State.Data.Loads.Where(x => x.Destination?.Id == c.Long("destinationLocationId")).OrderBy(x => x.Id);
@@ -359,7 +374,7 @@ namespace JalreRoApi
                 var start = c.Date("start");
                 var end = c.Date("end");
                 var loads = c.State.Data.ScheduledLoads.Where(x => x.CompanyLocationId == c.Long("companyLocationId")
-                    && (start == null || x.ScheduledDate >= start) && (end == null || x.ScheduledDate <= end)
+                    && (start == null || x.ScheduledDate?.Date >= start.Value.Date) && (end == null || x.ScheduledDate?.Date <= end.Value.Date)
                     && (string.IsNullOrEmpty(search) || new[] { x.JalreRoId, x.BillOfLading, x.TrailerNumber, x.OriginLocationName }
                         .Concat(x.XRefs?.Select(y => y.CrossReference) ?? Enumerable.Empty<string>())
                         .Any(y => y != null && y.Contains(search, StringComparison.OrdinalIgnoreCase))))
@@ -428,15 +443,7 @@ namespace JalreRoApi
             foreach (var deleted in shipment.Files.Where(x => model.DeleteFileIds?.Contains(x.Id ?? 0) == true).ToList())
                 shipment.Files.Remove(deleted);
             foreach (var file in model.Files ?? new List<OrderFileViewModel>())
-            {
-                var name = c.State.NewId() + "." + (file.File?.FileExtension ?? "jpg");
-                c.State.Files[name] = Convert.FromBase64String(file.File?.Contents ?? "");
-                shipment.Files.Add(new OrderFileViewModel
-                {
-                    Id = c.State.NewId(), ContainerId = shipment.ContainerId, Container = shipment.Container, IsDefault = file.IsDefault,
-                    File = new FileViewModel { Name = file.File?.Name, Path = c.BaseUrl + "/files/" + name, ContentType = file.File?.ContentType, FileExtension = file.File?.FileExtension }
-                });
-            }
+                shipment.Files.Add(SaveFile(c, shipment, file));
             shipment.SealNumber = model.SealNumber;
             shipment.LoadId = loadId ?? shipment.LoadId;
             shipment.AssignedToNoLoad = loadId == null;
@@ -449,6 +456,18 @@ namespace JalreRoApi
             }
             NotifyShipment(c, shipment, "OutboundShipmentRemoved");
             return Ok();
+        }
+
+        /// <summary>Keeps a picture sent with a shipment and gives it the path it is served at.</summary>
+        static OrderFileViewModel SaveFile(ApiCall c, Shipment shipment, OrderFileViewModel file)
+        {
+            var name = c.State.NewId() + "." + (file.File?.FileExtension ?? "jpg");
+            c.State.Files[name] = Convert.FromBase64String(file.File?.Contents ?? "");
+            return new OrderFileViewModel
+            {
+                Id = c.State.NewId(), ContainerId = shipment.ContainerId, Container = shipment.Container, IsDefault = file.IsDefault,
+                File = new FileViewModel { Name = file.File?.Name, Path = c.BaseUrl + "/files/" + name, ContentType = file.File?.ContentType, FileExtension = file.File?.FileExtension }
+            };
         }
 
         static void NotifyPickList(ApiCall c, PickList pickList, string method) =>

@@ -114,6 +114,12 @@ namespace Android.Content.PM
         Activities = 1
     }
 
+    public enum Permission
+    {
+        Denied = -1,
+        Granted = 0
+    }
+
     public enum ScreenOrientation
     {
         Unspecified = -1,
@@ -140,6 +146,30 @@ namespace Android.Content.PM
                 LongVersionCode = (long)manifest.Attribute(AppResources.AndroidNs + "versionCode")
             };
         }
+    }
+}
+
+namespace Android
+{
+    public static class Manifest
+    {
+        public static class Permission
+        {
+            public const string Camera = "android.permission.CAMERA";
+        }
+    }
+}
+
+namespace Android.Support.V4.Content
+{
+    using Android.Content;
+    using Android.Content.PM;
+
+    public static class ContextCompat
+    {
+        /// <summary>The device grants the permissions that the manifest asks for.</summary>
+        public static Permission CheckSelfPermission(Context context, string permission) =>
+            AppResources.Manifest.Root.Elements("uses-permission").Any(x => (string)x.Attribute(AppResources.AndroidNs + "name") == permission) ? Permission.Granted : Permission.Denied;
     }
 }
 
