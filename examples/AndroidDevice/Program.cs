@@ -4,7 +4,7 @@
 //   tap <Method> [<ListField> <index>]   a button (or a spinner item), or a row of a list ("1/0" for nested rows)
 //   camera <text>           the next barcode the camera sees
 //   photo <file>            the next picture the camera takes
-//   back | quit
+//   back | quit             an empty line only looks at the screen again
 // A Confirm dialog reads y/n from the next line.
 using System;
 
@@ -22,7 +22,11 @@ namespace AndroidDevice
             {
                 var words = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
                 if (words.Length == 0)
+                {
+                    device.Idle();
+                    Console.WriteLine(device.Screen());
                     continue;
+                }
                 try
                 {
                     switch (words[0])
