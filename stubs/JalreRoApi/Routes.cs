@@ -14,7 +14,6 @@ namespace JalreRoApi
         public static readonly Dictionary<string, Func<ApiCall, object>> All = new Dictionary<string, Func<ApiCall, object>>
         {
             ["Me/Get"] = c => new MeViewModel { EmailAddress = c.User.EmailAddress, UserGroupType = c.User.UserGroupType },
-            ["Permissions/GetPermissions"] = c => c.User.Permissions.Select(x => x.ToString()).ToList(),
             ["Permissions/Check"] = c =>
             {
                 var asked = c.Enums<Permissions>("permissions").ToList();
@@ -28,7 +27,6 @@ namespace JalreRoApi
                 };
             },
             ["VendorLocations/GetDistinctCompanyLocations"] = c => c.State.Data.Locations.Where(x => x.LocationTypeId != (int)CompanyLocationType.Store).ToList(),
-            ["FeatureFlags/Get"] = c => new Dictionary<string, bool>(),
             ["FeatureFlags/GetAllByLocation"] = c => c.State.Location(c.Long("companyLocationId"))?.FeatureFlags ?? new Dictionary<string, bool>(),
             ["MobileAppVersionRequired/GetRequiredVersion"] = c => c.State.Data.RequiredVersions.TryGetValue(c.Text("mobileAppName") ?? "", out var version) ? version : null,
 
@@ -249,7 +247,8 @@ namespace JalreRoApi
             ["WarehousingPickList/SwitchPickListOrderLpn"] = c =>
             {
                 var model = c.Body<WarehousingSwitchPickListOrderLpnModel>();
-                var order = PickLists(c).SelectMany(x => x.Items.SelectMany(y => y.Orders)).FirstOrDefault(x => x.PickListItemOrderId == model?.PickListItemOrderId);
+                var pickList = PickLists(c).FirstOrDefault(x => x.Items.SelectMany(y => y.Orders).Any(y => y.PickListItemOrderId == model?.PickListItemOrderId));
+                var order = pickList?.Items.SelectMany(x => x.Orders).First(x => x.PickListItemOrderId == model.PickListItemOrderId);
                 var container = c.State.Container(model?.OrderContainerId);
                 if (order == null)
                     return Error<PickListItemOrderResponseWrapper>("The pick was not found.");
@@ -258,8 +257,7 @@ namespace JalreRoApi
                 if (order.QuantityPicked > 0)
                     return Error<PickListItemOrderResponseWrapper>("Picking has already started from another LPN for this order.");
                 order.Container = new PickListOrderContainer { Id = container.Id };
-                foreach (var pickList in PickLists(c))
-                    c.State.Fill(pickList);
+                c.State.Fill(pickList);
                 return new PickListItemOrderResponseWrapper { IsError = false, ErrorMessages = new List<string>(), Result = order };
             },
             ["WarehousingPickList/ResetTestData"] = c =>
@@ -275,7 +273,7 @@ namespace JalreRoApi
             {
                 var model = c.Body<OutboundShipmentContainer>();
                 if (string.IsNullOrWhiteSpace(model?.OutboundTrailer?.TrailerNumber) || c.State.Location(model.IntendedDestinationId) == null)
-                    return new OutboundShipmentContainerMergeResultResponseWrapper { IsError = true, ErrorMessages = new List<string> { "A trailer number and a destination are required." } };
+                    return Error<OutboundShipmentContainerMergeResultResponseWrapper>("A trailer number and a destination are required.");
                 var id = c.State.NewId();
                 var shipment = new Shipment
                 {
@@ -304,8 +302,9 @@ namespace JalreRoApi
                     return Error<ResponseWrapper>("The outbound shipment is not open.");
                 if (container == null)
                     return Error<ResponseWrapper>($"Container {c.Text("containerName")?.Trim()} was not found.");
-                if (c.State.ShipmentOf(container) != null)
-                    return Error<ResponseWrapper>($"Container {container.Container} is already on outbound shipment {c.State.ShipmentOf(container).Container}.");
+                var current = c.State.ShipmentOf(container);
+                if (current != null)
+                    return Error<ResponseWrapper>($"Container {container.Container} is already on outbound shipment {current.Container}.");
                 var destinationId = c.Long("destinationId") ?? shipment.IntendedDestinationId;
                 if (container.Lines.Count == 0 || container.Lines.Any(x => x.IntendedDestinationId != destinationId))
                     return Error<ResponseWrapper>($"Container {container.Container} is not intended for {c.State.Location(destinationId)?.LocationName}.");
@@ -340,7 +339,6 @@ namespace JalreRoApi
             },
             ["WarehousingOutboundShipments/CompleteWarehousingOutboundShipment"] = c => Complete(c, null),
             ["WarehousingOutboundShipments/CompleteAndAssignLoadToIndirectDestinationWarehousingOutboundShipment"] = c => Complete(c, c.Long("loadId")),
-            ["WarehousingOutboundShipments/CompleteAndAssignLoadToNonStoreDestinationWarehousingOutboundShipment"] = c => Complete(c, c.Long("loadId")),
             ["Orders/MergeFiles"] = c =>
             {
                 var merged = new List<OrderFileViewModel>();
