@@ -24,6 +24,7 @@ using BrivoVex.Droid;
 using MvvmCross.Platforms.Android;
 using MvvmCross.Platforms.Android.Binding.BindingContext;
 using MvvmCross.Platforms.Android.Binding.Views;
+using MvvmCross.Navigation;
 using MvvmCross.ViewModels;
 using Newtonsoft.Json;
 using Plugin.Media;
@@ -227,6 +228,7 @@ namespace AndroidDevice
     {
         readonly BlockingCollection<(SendOrPostCallback, object)> _work = new BlockingCollection<(SendOrPostCallback, object)>();
         static int _requestsInFlight;
+        int _handlersRunning;
 
         static DeviceLoop()
         {
@@ -243,14 +245,19 @@ namespace AndroidDevice
 
         public override void Send(SendOrPostCallback d, object state) => d(state);
 
+        /// <summary>An async handler (or a tapped method's task) started on the device thread.</summary>
+        public override void OperationStarted() => Interlocked.Increment(ref _handlersRunning);
+
+        public override void OperationCompleted() => Interlocked.Decrement(ref _handlersRunning);
+
         /// <summary>
-        /// Runs posted work until none comes, no request is in flight, no notify task is running and the process has stopped
-        /// working for a moment; a notify task that waits on the user (a screen opened for a result) is let be after two seconds.
+        /// Runs posted work until none comes, no request is in flight, the async handlers and tapped methods started on the
+        /// device thread and the notify tasks have ended (but for those that wait on a screen opened for a result, which waits
+        /// on the user) and the process has stopped working for a moment; thirty seconds at most.
         /// </summary>
         public void RunUntilIdle()
         {
             var deadline = DateTime.UtcNow.AddSeconds(30);
-            var quietSince = DateTime.UtcNow;
             var process = System.Diagnostics.Process.GetCurrentProcess();
             while (DateTime.UtcNow < deadline)
             {
@@ -259,13 +266,11 @@ namespace AndroidDevice
                 if (_work.TryTake(out var item, 200))
                 {
                     item.Item1(item.Item2);
-                    quietSince = DateTime.UtcNow;
                     continue;
                 }
                 process.Refresh();
-                if (Volatile.Read(ref _requestsInFlight) > 0 || process.TotalProcessorTime - busy >= TimeSpan.FromMilliseconds(20))
-                    quietSince = DateTime.UtcNow;
-                else if (MvxNotifyTask.Running == 0 || DateTime.UtcNow - quietSince > TimeSpan.FromSeconds(2))
+                if (Volatile.Read(ref _requestsInFlight) == 0 && process.TotalProcessorTime - busy < TimeSpan.FromMilliseconds(20)
+                    && Volatile.Read(ref _handlersRunning) + MvxNotifyTask.Running <= MvxNavigationService.WaitingForResult)
                     return;
             }
         }

@@ -295,7 +295,20 @@ namespace MvvmCross.Platforms.Android.Binding.BindingContext
                     : p.ParameterType == typeof(CancellationToken) ? CancellationToken.None
                     : p.HasDefaultValue ? p.DefaultValue : null).ToArray();
                 if (method.Invoke(_source, arguments) is Task task)
-                    task.ContinueWith(t => Console.WriteLine("[error] " + t.Exception.GetBaseException()), TaskContinuationOptions.OnlyOnFaulted);
+                    Await(task);
+            }
+
+            /// <summary>Waits for the task as an async handler does: the thread's context counts it until it ends.</summary>
+            static async void Await(Task task)
+            {
+                try
+                {
+                    await task;
+                }
+                catch (Exception e)
+                {
+                    Console.WriteLine("[error] " + e.GetBaseException());
+                }
             }
 
             static object Convert(object value, Type type)

@@ -61,6 +61,11 @@ namespace MvvmCross.Navigation
 
         public event BeforeNavigateEventHandler BeforeNavigate;
 
+        static int _waitingForResult;
+
+        /// <summary>How many navigations wait for a screen opened for a result to be closed (on the user).</summary>
+        public static int WaitingForResult => _waitingForResult;
+
         public IMvxViewModelLoader ViewModelLoader { get; }
         IMvxViewPresenter Presenter => Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
 
@@ -116,8 +121,16 @@ namespace MvvmCross.Navigation
             ((IMvxViewModelResult<TResult>)viewModel).CloseCompletionSource = completion;
             if (!await Show(viewModel, prepare))
                 return default(TResult);
-            var result = await completion.Task;
-            return result == null ? default(TResult) : (TResult)result;
+            Interlocked.Increment(ref _waitingForResult);
+            try
+            {
+                var result = await completion.Task;
+                return result == null ? default(TResult) : (TResult)result;
+            }
+            finally
+            {
+                Interlocked.Decrement(ref _waitingForResult);
+            }
         }
     }
 }

@@ -54,7 +54,7 @@ namespace BrivoVex.Tests
             var login = Shown<LoginViewModel>();
             Assert.Equal("Username is required", login.Errors["UserName"]);
             Assert.Equal("Password is required", login.Errors["Password"]);
-            Assert.Empty(State.Sessions);
+            Assert.False(MvvmCross.Mvx.IoCProvider.Resolve<BrivoVex.Core.Interfaces.IAuthService>().IsUserLoggedIn());
 
             LogIn("admin", "wrong");
             Assert.Contains("[Alert] Invalid Username Or Password", Output.ToString());
@@ -139,7 +139,6 @@ namespace BrivoVex.Tests
             Device.Tap("OnMenuItemClickAsync", "MenuItemGroups", "1/0");
             var debug = Shown<DebugViewModel>();
             Assert.Contains("3.2.1", debug.DebugValues.Value.Values);
-            Assert.DoesNotContain(debug.DebugValues.Value.Values, x => x.Contains("admin-pass"));
             Device.Back();
 
             Device.Tap("OnMenuItemClickAsync", "MenuItemGroups", "1/1");

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using BrivoVex.Core.ViewModels.Receiving;
 using BrivoVex.Core.ViewModels.Shipments;
 using JalreRoApi;
@@ -41,7 +40,11 @@ namespace BrivoVex.Tests
             var loads = Shown<AssignScheduledLoadViewModel>();
             Assert.Equal(2, loads.ScheduledLoads.Value.Count);
             Device.Tap("SelectedDateFilter", "DateFilterOptions", "5");
-            Assert.Equal("JR-70003", loads.ScheduledLoads.Value.Single().JalreRoId);
+            var nextWeek = DateTime.Today.AddDays(7 - (int)DateTime.Today.DayOfWeek);
+            Assert.Equal($"{nextWeek:ddd M/d} - {nextWeek.AddDays(6):ddd M/d}", loads.SelectedDateFilter.Value);
+            var expected = State.Data.ScheduledLoads.Where(x => x.ScheduledDate?.Date >= nextWeek && x.ScheduledDate?.Date <= nextWeek.AddDays(6)).Select(x => x.JalreRoId);
+            Assert.Equal(expected, loads.ScheduledLoads.Value.Select(x => x.JalreRoId));
+            Assert.Equal("JR-70003", expected.Single());
             Device.Scan("SearchLoad", "PB-55121");
             Assert.Equal("JR-70002", loads.ScheduledLoads.Value.Single().JalreRoId);
         }
@@ -104,7 +107,8 @@ namespace BrivoVex.Tests
             Device.Tap("AddPictureAsync");
             Device.Tap("RemovePictureCommand", "Images", "0");
             Device.Type("SealNumber", "SEAL-42");
-            Thread.Sleep(1500);
+            var cache = MvvmCross.Mvx.IoCProvider.Resolve<Microsoft.Extensions.Caching.Memory.IMemoryCache>();
+            WaitFor(() => Microsoft.Extensions.Caching.Memory.CacheExtensions.Get<(string, BrivoVex.Core.Models.Picture[], long[])>(cache, "shipment_4001").Item1 == "SEAL-42");
 
             Device.Back();
             Device.Tap("CompleteOrDeleteShipmentAsync");
