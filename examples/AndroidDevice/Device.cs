@@ -55,7 +55,7 @@ namespace AndroidDevice
 
         public IMvxViewModel TopViewModel => (TopFragment as IMvxAndroidView)?.ViewModel ?? (Activity.Current as IMvxAndroidView)?.ViewModel;
 
-        static Fragment TopFragment => (Activity.Current as FragmentActivity)?.SupportFragmentManager.Fragments.FirstOrDefault();
+        static Fragment TopFragment => (Activity.Current as FragmentActivity)?.SupportFragmentManager.Fragments.LastOrDefault();
 
         public void Type(string field, string text) => Enter(field, text);
 

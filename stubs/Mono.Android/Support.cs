@@ -115,8 +115,8 @@ namespace Android.Support.V4.App
 
         public int BackStackEntryCount => _backStack.Count;
 
-        /// <summary>The fragments on screen, the latest first.</summary>
-        public IList<Fragment> Fragments => _added.AsEnumerable().Reverse().ToList();
+        /// <summary>The fragments on screen, in the order they were added (as Android lists them).</summary>
+        public IList<Fragment> Fragments => _added.ToList();
 
         public IBackStackEntry GetBackStackEntryAt(int index) => _backStack[index];
 

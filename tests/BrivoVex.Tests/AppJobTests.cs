@@ -150,7 +150,7 @@ namespace BrivoVex.Tests
             Device.Tap("OnMenuItemClickAsync", "MenuItemGroups", "1/2");
             Device.Camera("LPN0001002");
             Device.Tap("ScanWithCameraAsync");
-            Assert.Equal("LPN0001002", Shown<AdminCameraScannerTestViewModel>().BarcodeResult.Value);
+            Assert.Equal("LPN0001002\n", Shown<AdminCameraScannerTestViewModel>().BarcodeResult.Value);
         }
 
         [Fact]
@@ -179,7 +179,7 @@ namespace BrivoVex.Tests
 
             Device.Back();
             Assert.Contains("Are you sure you want to exit the JalreRo App?", Output.ToString());
-            Assert.True(Device.IsRunning);
+            Shown<MenuLandingViewModel>();
             Device.Back();
             Assert.False(Device.IsRunning);
         }

@@ -71,7 +71,7 @@ namespace BrivoVex.Tests
             Assert.Equal(new[] { "C", "R" }, pick.ZoneItems.Value.Select(x => x.Zone));
 
             Device.Scan("ScanValue", "C");
-            Assert.Equal("C", pick.FilterZone.Value);
+            Assert.Equal(new[] { "C" }, pick.FilteredIncompleteZoneItems.Value.Select(x => x.Zone));
             Device.Scan("ScanValue", "LPN0001012");
             Assert.Equal(3, Shown<ConfirmQuantityViewModel>().QuantityComponentViewModel.MaximumQuantity.Value);
             Device.Tap("SaveAsync");

@@ -1,4 +1,5 @@
 using System.Threading.Tasks;
+using BrivoVex.Core;
 using BrivoVex.Core.Interfaces;
 using ZXing.Mobile;
 
@@ -25,7 +26,7 @@ namespace BrivoVex.Droid.Implementations
                 await Task.WhenAny(_readyForResult.Task, Task.Delay(maxWaitTimeMilliseconds));
             }
 
-            return result?.Text;
+            return result?.Text == null ? null : result.Text + Common.FieldTerminator;
         }
     }
 }

@@ -81,7 +81,7 @@ namespace BrivoVex.Core.ViewModels.Shipments
 
         public Task RefreshShipmentsAsync()
         {
-            return LoadShipmentsAsync(_pageNumber, PageSize, false);
+            return LoadShipmentsAsync(1, _pageNumber * PageSize, false);
         }
 
         public Task LoadMoreOutboundShipmentsAsync()

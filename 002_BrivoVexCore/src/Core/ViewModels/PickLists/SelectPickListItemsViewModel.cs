@@ -343,7 +343,7 @@ namespace BrivoVex.Core.ViewModels.PickLists
                 }
                 else if (Zones.Value.Contains(scannedValue))
                 {
-                    FilterZone.Value = scannedValue;
+                    OnZoneSelectedCommand(scannedValue);
                 }
                 else
                 {

@@ -167,19 +167,20 @@ namespace BrivoVex.Droid.Views.Main
         public override async void OnBackPressed()
         {
             var fm = SupportFragmentManager;
-
-            if (fm.Fragments.FirstOrDefault()?.GetType() == typeof(MenuLandingView))
-            {
-                HandleLandingPage_OnBackPressed(fm);
-            }
+            var isLandingPage = fm.Fragments.FirstOrDefault()?.GetType() == typeof(MenuLandingView);
 
             //This is the only view remaining, is a main sub-view, so back is an application exit.
-            if (fm.BackStackEntryCount <= 1)
+            if (isLandingPage || fm.BackStackEntryCount <= 1)
             {
                 var result = await ConfirmExitApplicationAsync();
 
                 if (result)
                 {
+                    if (isLandingPage)
+                    {
+                        HandleLandingPage_OnBackPressed(fm);
+                    }
+
                     fm.PopBackStackImmediate(); //clear the fragment
                     base.OnBackPressed(); // finish the activity
                 }
