@@ -88,6 +88,8 @@ namespace BrivoVex.Droid
 			public const int cancel = 2130903082;
 			public const int complete = 2130903094;
 			public const int confirm = 2130903081;
+			public const int confirm_audit = 2130903102;
+			public const int container_not_found = 2130903100;
 			public const int create = 2130903076;
 			public const int drawer_close = 2130903042;
 			public const int drawer_open = 2130903041;
@@ -98,6 +100,7 @@ namespace BrivoVex.Droid
 			public const int hint_user_name = 2130903073;
 			public const int load_more = 2130903086;
 			public const int login = 2130903074;
+			public const int new_pick_lists_refresh = 2130903101;
 			public const int no_load = 2130903098;
 			public const int none = 2130903083;
 			public const int pallet_positions = 2130903080;

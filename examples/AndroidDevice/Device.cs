@@ -64,8 +64,8 @@ namespace AndroidDevice
 
         void Enter(string field, string text)
         {
-            var edit = (EditText)Bound(x => x.Target == "Text" && x.Path == field && x.View is EditText)?.View
-                ?? throw new InvalidOperationException($"No field on the screen is bound to {field}");
+            var edit = (EditText)Usable(Bound(x => x.Target == "Text" && x.Path == field && x.View is EditText)?.View
+                ?? throw new InvalidOperationException($"No field on the screen is bound to {field}"), field);
             edit.RequestFocus();
             edit.Text = text;
             _loop.RunUntilIdle();
@@ -78,11 +78,11 @@ namespace AndroidDevice
             {
                 var button = Bound(x => x.Target == "Click" && x.Path == method)?.View;
                 if (button != null)
-                    button.PerformClick();
+                    Usable(button, method).PerformClick();
                 else
                 {
-                    var spinner = Views().OfType<Spinner>().FirstOrDefault(x => Enumerable.Range(0, x.Count).Any(i => x.GetItemAtPosition(i)?.ToString() == method))
-                        ?? throw new InvalidOperationException($"Nothing on the screen is bound to {method}");
+                    var spinner = (Spinner)Usable(Views().OfType<Spinner>().FirstOrDefault(x => Enumerable.Range(0, x.Count).Any(i => x.GetItemAtPosition(i)?.ToString() == method))
+                        ?? throw new InvalidOperationException($"Nothing on the screen is bound to {method}"), method);
                     spinner.SetSelection(Enumerable.Range(0, spinner.Count).First(i => spinner.GetItemAtPosition(i)?.ToString() == method));
                 }
             }
@@ -90,7 +90,7 @@ namespace AndroidDevice
             {
                 var source = Bound(x => x.Target == "ItemsSource" && x.Path == list && x.View is IMvxItemsView)
                     ?? throw new InvalidOperationException($"No list on the screen shows {list}");
-                var view = (IMvxItemsView)source.View;
+                var view = (IMvxItemsView)Usable(source.View, list);
                 var row = Row(view.ItemsSource, index);
                 var action = MvxBinding.Of(source.View).FirstOrDefault(x => x.Path == method);
                 if (action == null)
@@ -100,7 +100,7 @@ namespace AndroidDevice
                 else if (action.Target == "SelectedItem")
                     ((MvxSpinner)view).SelectedItem = row;
                 else
-                    (action.Target == "ItemLongClick" ? view.ItemLongClick : view.ItemClick).Execute(row);
+                    view.ItemClick.Execute(row);
             }
             _loop.RunUntilIdle();
         }
@@ -133,13 +133,26 @@ namespace AndroidDevice
             _loop.RunUntilIdle();
         }
 
-        MvxBinding Bound(Func<MvxBinding, bool> match) => Views().SelectMany(MvxBinding.Of).FirstOrDefault(match);
+        /// <summary>The view bound as asked, one that the user can use first.</summary>
+        MvxBinding Bound(Func<MvxBinding, bool> match) => Views().SelectMany(MvxBinding.Of).Where(match).OrderBy(x => Refusal(x.View) != null).FirstOrDefault();
+
+        /// <summary>Why the user cannot use the view: it (or a view around it) is not shown, or it is disabled; null if it can be used.</summary>
+        static string Refusal(View view)
+        {
+            for (var shown = view; shown != null; shown = shown.Parent as View)
+                if (shown.Visibility != ViewStates.Visible)
+                    return "is not shown";
+            return view.Enabled ? null : "is disabled";
+        }
+
+        static View Usable(View view, string name) =>
+            Refusal(view) is string refusal ? throw new InvalidOperationException($"The view bound to {name} {refusal}") : view;
 
         /// <summary>The views of the screen: the top fragment's first, then the activity's, the drawer header included.</summary>
         static IEnumerable<View> Views()
         {
             IEnumerable<View> Walk(View view) => view == null ? Enumerable.Empty<View>() : new[] { view }.Concat(view.Children.SelectMany(Walk));
-            var all = Walk(TopFragment?.View).Concat(Walk(Activity.Current?.ContentView)).ToList();
+            var all = Walk(TopFragment?.View).Concat(Walk(Activity.Current?.ContentView)).Distinct().ToList();
             return all.Concat(all.OfType<NavigationView>().SelectMany(x => Walk(x.GetHeaderView(0))));
         }
 
@@ -154,6 +167,14 @@ namespace AndroidDevice
             var focused = Views().FirstOrDefault(x => x.HasFocus);
             if (focused != null)
                 text.Add($"  (focus: {MvxBinding.Of(focused).FirstOrDefault()?.Path})");
+            foreach (var field in Views().OfType<TextView>().Where(x => Refusal(x) != "is not shown"))
+            {
+                // a text that a view model's flag shows, and a field's error
+                if (MvxBinding.Of(field).Any(x => x.Target == "Visible") && MvxBinding.Of(field).All(x => x.Target != "Text"))
+                    text.Add($"  (shown: {field.Text})");
+                if (!string.IsNullOrEmpty(field.Error))
+                    text.Add($"  (error on {MvxBinding.Of(field).FirstOrDefault()?.Path}: {field.Error})");
+            }
             var host = (activity as IMvxAndroidView)?.ViewModel;
             if (host != null && host != TopViewModel)
             {

@@ -59,6 +59,7 @@ namespace Android.Views
         public int Id { get; set; }
         public IViewParent Parent { get; internal set; }
         public ViewStates Visibility { get; set; }
+        public bool Enabled { get; set; } = true;
         public string ContentDescription { get; set; }
         public bool IsAttachedToWindow { get; private set; }
         public bool HasFocus => _focused == this;
@@ -265,6 +266,7 @@ namespace Android.Widget
         public event EventHandler<AfterTextChangedEventArgs> AfterTextChanged;
 
         public string Hint { get; set; }
+        public string Error { get; set; }
 
         public string Text
         {

@@ -1,5 +1,6 @@
 // Stand-in for MvvmCross's Android binding: layouts are inflated and their MvxBind attributes bound to the
-// data context (Text two-way on edit texts, Click and ItemClick to methods or commands, ItemsSource, DataContext, Checked).
+// data context (Text two-way on edit texts, Click and ItemClick to methods or commands, ItemsSource, DataContext, Checked,
+// Enabled, Visible from a bool, a text view's Error); a source path may index a dictionary (Errors['UserName']).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -7,6 +8,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
@@ -170,9 +172,6 @@ namespace MvvmCross.Platforms.Android.Binding.BindingContext
                 case "ItemClick" when binding.View is IMvxItemsView itemsView:
                     itemsView.ItemClick = new MethodCommand(member);
                     return () => itemsView.ItemClick = null;
-                case "ItemLongClick" when binding.View is IMvxItemsView itemsView:
-                    itemsView.ItemLongClick = new MethodCommand(member);
-                    return () => itemsView.ItemLongClick = null;
                 case "SelectedItem" when binding.View is MvxSpinner spinner:
                     EventHandler selected = (s, e) => member.Set(spinner.SelectedItem);
                     spinner.SelectedItemChanged += selected;
@@ -180,6 +179,21 @@ namespace MvvmCross.Platforms.Android.Binding.BindingContext
                 case "ItemsSource" when binding.View is IMvxItemsView list:
                     list.ItemsSource = member.Get() as IEnumerable;
                     return member.Subscribe(() => list.ItemsSource = member.Get() as IEnumerable);
+                case "Enabled":
+                case "Visible":
+                case "Error" when binding.View is TextView:
+                    void Update()
+                    {
+                        var value = member.Get();
+                        if (binding.Target == "Enabled")
+                            binding.View.Enabled = value as bool? ?? false;
+                        else if (binding.Target == "Visible")
+                            binding.View.Visibility = value as bool? == true ? ViewStates.Visible : ViewStates.Gone;
+                        else
+                            ((TextView)binding.View).Error = value as string;
+                    }
+                    Update();
+                    return member.Subscribe(Update);
                 case "DataContext" when binding.View is IMvxBindingContextOwner owner:
                     owner.DataContext = member.Get();
                     return member.Subscribe(() => owner.DataContext = member.Get());
@@ -216,7 +230,7 @@ namespace MvvmCross.Platforms.Android.Binding.BindingContext
                 _name = name;
             }
 
-            string First => _name.Split('.')[0];
+            string First => _name.Split('.', '[')[0];
 
             MemberInfo Member => (MemberInfo)_source.GetType().GetField(First) ?? _source.GetType().GetProperty(First);
 
@@ -235,8 +249,9 @@ namespace MvvmCross.Platforms.Android.Binding.BindingContext
                 var raw = Raw;
                 var value = ValueOf(raw);
                 var result = value == null ? raw : value.GetValue(raw);
-                foreach (var name in _name.Split('.').Skip(1))
-                    result = result?.GetType().GetProperty(name)?.GetValue(result);
+                foreach (Match part in Regex.Matches(_name.Substring(First.Length), @"\.(\w+)|\['([^']*)'\]"))
+                    result = part.Groups[1].Success ? result?.GetType().GetProperty(part.Groups[1].Value)?.GetValue(result)
+                        : result is IDictionary dictionary && dictionary.Contains(part.Groups[2].Value) ? dictionary[part.Groups[2].Value] : null;
                 return result;
             }
 
@@ -273,7 +288,7 @@ namespace MvvmCross.Platforms.Android.Binding.BindingContext
                 {
                     PropertyChangedEventHandler handler = (s, e) =>
                     {
-                        if (string.IsNullOrEmpty(e.PropertyName) || e.PropertyName == _name)
+                        if (string.IsNullOrEmpty(e.PropertyName) || e.PropertyName == First)
                             changed();
                     };
                     notifying.PropertyChanged += handler;

@@ -24,7 +24,6 @@ namespace MvvmCross.Platforms.Android.Binding.Views
     {
         IEnumerable ItemsSource { get; set; }
         ICommand ItemClick { get; set; }
-        ICommand ItemLongClick { get; set; }
     }
 
     /// <summary>A spinner whose rows come from ItemsSource; choosing one sets SelectedItem and runs ItemClick.</summary>
@@ -40,7 +39,6 @@ namespace MvvmCross.Platforms.Android.Binding.Views
 
         public IEnumerable ItemsSource { get; set; }
         public ICommand ItemClick { get; set; }
-        public ICommand ItemLongClick { get; set; }
 
         public object SelectedItem
         {
@@ -81,7 +79,6 @@ namespace MvvmCross.Platforms.Android.Binding.Views
         }
 
         public ICommand ItemClick { get; set; }
-        public ICommand ItemLongClick { get; set; }
 
         class GroupAdapter : Java.Lang.Object, IListAdapter
         {
@@ -198,6 +195,5 @@ namespace MvvmCross.Droid.Support.V7.RecyclerView
         }
 
         public ICommand ItemClick { get; set; }
-        public ICommand ItemLongClick { get; set; }
     }
 }

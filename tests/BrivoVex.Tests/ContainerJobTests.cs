@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using BrivoVex.Core.ViewModels.Common;
 using BrivoVex.Core.ViewModels.Containers;
@@ -60,7 +61,7 @@ namespace BrivoVex.Tests
             Device.Tap("ConfirmQuantityAsync");
             Assert.Equal(3, Container("LPN0001003").PalletPositions);
 
-            Device.Tap("ConfirmAuditAsync", "CurrentContainer.LinesWithPickLists", "0");
+            Device.Tap("ConfirmAuditAsync");
             Assert.Equal("admin@jalrero.example", Container("LPN0001003").LastAuditUser.Email);
             Assert.EndsWith("(admin)", Shown<ContainerLookupViewModel>().AuditInfo.Value);
         }
@@ -71,13 +72,12 @@ namespace BrivoVex.Tests
             OpenAs("picker", "picker-pass", "Containers");
 
             Device.Scan("ScannedContainerNumber", "LPN9999999");
-            Assert.True(Shown<ContainerLookupViewModel>().ContainerIsNotFound.Value);
+            Assert.Contains("(shown: Container not found)", Device.Screen());
 
             Device.Scan("ScannedContainerNumber", "LPN0001001");
-            Assert.False(Shown<ContainerLookupViewModel>().CanAdjustInventory.Value);
-            Device.Tap("EditLineAsync", "CurrentContainer.LinesWithPickLists", "0");
-            Device.Tap("AddItemAsync");
-            Shown<ContainerLookupViewModel>();
+            Assert.Throws<InvalidOperationException>(() => Device.Tap("EditLineAsync", "CurrentContainer.LinesWithPickLists", "0"));
+            Assert.Throws<InvalidOperationException>(() => Device.Tap("AddItemAsync"));
+            Assert.Throws<InvalidOperationException>(() => Device.Tap("ConfirmAuditAsync"));
             Device.Tap("AssignDestinationAsync");
             Assert.Contains("The destination cannot be changed.", Output.ToString());
             Assert.Null(Container("LPN0001001").Lines.First().IntendedDestinationId);
@@ -156,7 +156,11 @@ namespace BrivoVex.Tests
 
             Device.Tap("GetReturnFromLocationAsync");
             Device.Tap("SelectLocationAsync", "FilteredLocations", "2");
+            Device.Scan("ScannedContainerNumber", "LPN0004444");
+            Assert.Throws<InvalidOperationException>(() => Device.Tap("OnBarcodeConfirmedAsync"));
+            Assert.Null(Container("LPN0004444"));
             Device.Tap("SelectedItemCondition", "ItemConditions", "0");
+            Device.Type("ScannedContainerNumber", "");
             Device.Scan("ScannedContainerNumber", "LPN0004444");
             Device.Tap("OnBarcodeConfirmedAsync");
 

@@ -73,7 +73,10 @@ namespace BrivoVex.Tests
             Device.Scan("ScanValue", "C");
             Assert.Equal(new[] { "C" }, pick.FilteredIncompleteZoneItems.Value.Select(x => x.Zone));
             Device.Scan("ScanValue", "LPN0001012");
-            Assert.Equal(3, Shown<ConfirmQuantityViewModel>().QuantityComponentViewModel.MaximumQuantity.Value);
+            Device.Type("CurrentQuantityText", "4");
+            Device.Tap("SaveAsync");
+            Assert.Contains("(error on CurrentQuantityText: Quantity cannot be more than 3.)", Device.Screen());
+            Device.Type("CurrentQuantityText", "3");
             Device.Tap("SaveAsync");
             Device.Scan("Container", "TOTE0010");
             Device.Tap("OnBarcodeConfirmedAsync");
