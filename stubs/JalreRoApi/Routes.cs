@@ -123,9 +123,8 @@ namespace JalreRoApi
                 var search = c.Text("search")?.Trim() ?? "";
                 return c.State.Data.Items.Where(x => (x.Name + " " + x.Description).Contains(search, StringComparison.OrdinalIgnoreCase)).Take(c.Int("limit") ?? 25).ToList();
             },
-            ["WarehousingInventory/GetWarehouseAssociatedLocations"] = c => c.State.Data.Locations.Where(x => x.WarehouseId == c.Long("companyLocationId")).ToList(),
-            ["WarehousingInventory/GetWarehouseAssociatedLocationsForContainers"] = c =>
-                c.State.Data.Locations.Where(x => x.WarehouseId == c.Long("companyLocationId") && x.LocationTypeId == (int)CompanyLocationType.Store).ToList(),
+            ["WarehousingInventory/GetWarehouseAssociatedLocations"] = c => AssociatedLocations(c).ToList(),
+            ["WarehousingInventory/GetWarehouseAssociatedLocationsForContainers"] = c => AssociatedLocations(c).Where(x => x.LocationTypeId == (int)CompanyLocationType.Store).ToList(),
             ["WarehousingZones/GetSlotByBarcode"] = c =>
             {
                 var slot = c.State.Slot(c.Long("companyLocationId").Value, c.Text("barcode"));
@@ -154,9 +153,7 @@ namespace JalreRoApi
             ["WarehousingPickList/GetPickLists"] = c =>
             {
                 var dueDate = c.Date("dueDate");
-                var lists = PickLists(c).Where(x => x.Status != PickListStatus.Cancelled
-                    && (!c.Flag("hidePastCompletedPickLists") || (x.Status != PickListStatus.Completed && x.Status != PickListStatus.CompletedBehindSchedule))
-                    && (c.Long("destinationLocationId") == null || x.DestinationLocationId == c.Long("destinationLocationId"))
+                var lists = ListedPickLists(c).Where(x => (c.Long("destinationLocationId") == null || x.DestinationLocationId == c.Long("destinationLocationId"))
                     && (dueDate == null || x.DueDate?.UtcDateTime.Date == dueDate.Value.UtcDateTime.Date))
                     .OrderBy(x => x.DueDate).ThenBy(x => x.Id);
                 var page = Page(lists, c, out var total).Select(c.State.Fill).ToList<PickList>();
@@ -164,7 +161,7 @@ namespace JalreRoApi
             },
             ["WarehousingPickList/GetPickListFilterOptions"] = c =>
             {
-                var lists = PickLists(c).Where(x => x.Status != PickListStatus.Cancelled).ToList();
+                var lists = ListedPickLists(c).ToList();
                 return new PickListFilterOptionsModel
                 {
                     Dates = lists.Where(x => x.DueDate != null).Select(x => new DateTimeOffset(x.DueDate.Value.UtcDateTime.Date, TimeSpan.Zero)).Distinct().OrderBy(x => x).ToList(),
@@ -272,12 +269,12 @@ namespace JalreRoApi
             ["OutboundShipment/Put"] = c =>
             {
                 var model = c.Body<OutboundShipmentContainer>();
-                if (string.IsNullOrWhiteSpace(model?.OutboundTrailer?.TrailerNumber) || c.State.Location(model.IntendedDestinationId) == null)
-                    return Error<OutboundShipmentContainerMergeResultResponseWrapper>("A trailer number and a destination are required.");
+                if (c.State.Location(model?.IntendedDestinationId) == null)
+                    return Error<OutboundShipmentContainerMergeResultResponseWrapper>("A destination is required.");
                 var id = c.State.NewId();
                 var shipment = new Shipment
                 {
-                    ContainerId = id, CompanyLocationId = model.CompanyLocationId, Container = "OS" + id, TrailerNumber = model.OutboundTrailer.TrailerNumber,
+                    ContainerId = id, CompanyLocationId = model.CompanyLocationId, Container = "OS" + id, TrailerNumber = model.OutboundTrailer?.TrailerNumber,
                     IntendedDestinationId = model.IntendedDestinationId, Containers = new List<OrderContainer>(), Files = new List<OrderFileViewModel>()
                 };
                 c.State.Data.OutboundShipments.Add(shipment);
@@ -309,6 +306,7 @@ namespace JalreRoApi
                 if (container.Lines.Count == 0 || container.Lines.Any(x => x.IntendedDestinationId != destinationId))
                     return Error<ResponseWrapper>($"Container {container.Container} is not intended for {c.State.Location(destinationId)?.LocationName}.");
                 shipment.Containers.Add(new OrderContainer { Container = container.Container });
+                shipment.IntendedDestinationId = destinationId;
                 container.OrderContainerStatus = OrderContainerStatus.WmsStaged;
                 NotifyShipment(c, shipment, "OutboundShipmentUpdated");
                 return Ok();
@@ -394,6 +392,14 @@ namespace JalreRoApi
         static ResponseWrapper Ok() => new ResponseWrapper { IsError = false, ErrorMessages = new List<string>() };
 
         static IEnumerable<PickListState> PickLists(ApiCall c) => c.State.Data.PickLists.Where(x => x.CompanyLocationId == c.Long("companyLocationId"));
+
+        /// <summary>The location's pick lists that are not cancelled, without the completed ones when the caller hides them.</summary>
+        static IEnumerable<PickListState> ListedPickLists(ApiCall c) => PickLists(c).Where(x => x.Status != PickListStatus.Cancelled
+            && (!c.Flag("hidePastCompletedPickLists") || (x.Status != PickListStatus.Completed && x.Status != PickListStatus.CompletedBehindSchedule)));
+
+        /// <summary>The locations associated with the company location; none when the caller names a location type (not 0) that it is not of.</summary>
+        static IEnumerable<Location> AssociatedLocations(ApiCall c) => (c.Int("companyLocationTypeId") ?? 0) is var type && type != 0 && c.State.Location(c.Long("companyLocationId"))?.LocationTypeId != type
+            ? Enumerable.Empty<Location>() : c.State.Data.Locations.Where(x => x.WarehouseId == c.Long("companyLocationId"));
 
         static PickListState FindPickList(ApiCall c) =>
             c.State.Data.PickLists.FirstOrDefault(x => x.Id == c.Long("pickListId") && x.CompanyLocationId.ToString() == c.Text("companyLocationId"));

@@ -1,13 +1,10 @@
-// Stand-in for Microsoft.AppCenter (an analytics service): keeps the user id that the app sets.
+// Stand-in for Microsoft.AppCenter (an analytics service): takes the user id that the app sets; nothing is sent.
 namespace Microsoft.AppCenter
 {
     public static class AppCenter
     {
-        public static string UserId { get; private set; }
-
         public static void SetUserId(string userId)
         {
-            UserId = userId;
         }
     }
 }

@@ -54,7 +54,6 @@ namespace Android.App
         public static Activity Current => Running.LastOrDefault();
 
         public Application Application => (Application)Application.Context;
-        public Intent Intent { get; private set; }
         public string Title { get; set; }
         public bool IsFinishing { get; private set; }
         public bool IsResumed { get; private set; }
@@ -64,7 +63,6 @@ namespace Android.App
         public static Activity Launch(Type type, Intent intent)
         {
             var activity = (Activity)Activator.CreateInstance(type);
-            activity.Intent = intent;
             var below = Current;
             below?.Pause();
             Running.Add(activity);

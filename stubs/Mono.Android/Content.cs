@@ -38,15 +38,12 @@ namespace Android.Content
         public virtual Java.Lang.Object GetSystemService(string name) => name == LayoutInflaterService ? new LayoutInflater(this) : null;
 
         public TypedArray ObtainStyledAttributes(IAttributeSet set, int[] attrs, int defStyleAttr, int defStyleRes) => new TypedArray(set, attrs);
-
-        public string GetString(int resId) => AppResources.String(resId);
     }
 
     [Flags]
     public enum ActivityFlags
     {
-        NewTask = 268435456,
-        ClearTop = 67108864
+        NewTask = 268435456
     }
 
     public class Intent : Java.Lang.Object
@@ -74,7 +71,6 @@ namespace Android.Content
         public Net.Uri Data { get; }
         public ActivityFlags Flags { get; private set; }
         public Type ComponentType { get; }
-        public IReadOnlyDictionary<string, object> Extras => _extras;
 
         public Intent SetAction(string action)
         {
@@ -111,7 +107,6 @@ namespace Android.Content.PM
 {
     public enum PackageInfoFlags
     {
-        Activities = 1
     }
 
     public enum Permission
@@ -122,8 +117,6 @@ namespace Android.Content.PM
 
     public enum ScreenOrientation
     {
-        Unspecified = -1,
-        Landscape = 0,
         Portrait = 1
     }
 
@@ -187,10 +180,6 @@ namespace Android.Content.Res
         }
 
         public string GetString(int index) => AppResources.Value(_set?.GetAttributeValue(null, AppResources.Name("Attribute", _attrs[index])));
-
-        public void Recycle()
-        {
-        }
     }
 }
 

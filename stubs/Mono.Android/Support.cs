@@ -118,8 +118,6 @@ namespace Android.Support.V4.App
         /// <summary>The fragments on screen, in the order they were added (as Android lists them).</summary>
         public IList<Fragment> Fragments => _added.ToList();
 
-        public IBackStackEntry GetBackStackEntryAt(int index) => _backStack[index];
-
         public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
 
         public bool PopBackStackImmediate()
@@ -206,12 +204,7 @@ namespace Android.Support.V4.App
                 fragment.OnResume();
         }
 
-        public interface IBackStackEntry
-        {
-            string Name { get; }
-        }
-
-        class BackStackEntry : Java.Lang.Object, IBackStackEntry
+        class BackStackEntry : Java.Lang.Object
         {
             public BackStackEntry(string name, int containerId, Fragment replaced, Fragment added)
             {
@@ -288,9 +281,6 @@ namespace Android.Support.V4.Widget
         public interface IDrawerListener
         {
             void OnDrawerClosed(View drawerView);
-            void OnDrawerOpened(View drawerView);
-            void OnDrawerSlide(View drawerView, float slideOffset);
-            void OnDrawerStateChanged(int newState);
         }
     }
 }
@@ -415,18 +405,6 @@ namespace Android.Support.V7.App
         }
 
         public virtual void OnDrawerClosed(View drawerView)
-        {
-        }
-
-        public virtual void OnDrawerOpened(View drawerView)
-        {
-        }
-
-        public virtual void OnDrawerSlide(View drawerView, float slideOffset)
-        {
-        }
-
-        public virtual void OnDrawerStateChanged(int newState)
         {
         }
     }

@@ -41,7 +41,6 @@ namespace Android.Views
 
         public View(Context context, IAttributeSet attrs)
         {
-            Context = context;
             var id = attrs?.GetAttributeValue(AppResources.AndroidNs.NamespaceName, "id");
             if (id != null)
                 Id = AppResources.Id("Id", id.Substring(id.IndexOf('/') + 1));
@@ -55,7 +54,6 @@ namespace Android.Views
         public event EventHandler<LongClickEventArgs> LongClick;
         public event EventHandler<FocusChangeEventArgs> FocusChange;
 
-        public Context Context { get; }
         public int Id { get; set; }
         public IViewParent Parent { get; internal set; }
         public ViewStates Visibility { get; set; }
@@ -487,8 +485,6 @@ namespace Android.Widget
 
     public class ExpandableListView : AdapterView
     {
-        readonly HashSet<int> _expanded = new HashSet<int>();
-
         public ExpandableListView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
@@ -500,8 +496,7 @@ namespace Android.Widget
         public virtual IListAdapter Adapter { get; set; }
         protected override IAdapter RawAdapter => Adapter;
 
-        public bool ExpandGroup(int groupPos) => _expanded.Add(groupPos);
-        public bool CollapseGroup(int groupPos) => _expanded.Remove(groupPos);
-        public bool IsGroupExpanded(int groupPos) => _expanded.Contains(groupPos);
+        public bool ExpandGroup(int groupPos) => true;
+        public bool CollapseGroup(int groupPos) => true;
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for MvvmCross's Android binding: layouts are inflated and their MvxBind attributes bound to the
-// data context (Text two-way on edit texts, Click and ItemClick to methods or commands, ItemsSource, DataContext, Checked,
+// data context (Text two-way on edit texts, Click and ItemClick to methods or commands, ItemsSource, DataContext,
 // Enabled, Visible from a bool, a text view's Error); a source path may index a dictionary (Errors['UserName']).
 using System;
 using System.Collections;
@@ -15,6 +15,7 @@ using System.Windows.Input;
 using Android.Content;
 using Android.Views;
 using Android.Widget;
+using MvvmCross.Commands;
 using MvvmCross.Platforms.Android.Binding.Views;
 
 namespace MvvmCross.Platforms.Android.Binding.BindingContext
@@ -155,22 +156,12 @@ namespace MvvmCross.Platforms.Android.Binding.BindingContext
                         text.AfterTextChanged -= typed;
                         unsubscribeText();
                     };
-                case "Checked" when binding.View is CompoundButton button:
-                    EventHandler<CompoundButton.CheckedChangeEventArgs> changed = (s, e) => member.Set(e.IsChecked);
-                    button.Checked = member.Get() as bool? ?? false;
-                    button.CheckedChange += changed;
-                    var unsubscribeChecked = member.Subscribe(() => button.Checked = member.Get() as bool? ?? false);
-                    return () =>
-                    {
-                        button.CheckedChange -= changed;
-                        unsubscribeChecked();
-                    };
                 case "Click":
                     EventHandler click = (s, e) => member.Invoke(parameter);
                     binding.View.Click += click;
                     return () => binding.View.Click -= click;
                 case "ItemClick" when binding.View is IMvxItemsView itemsView:
-                    itemsView.ItemClick = new MethodCommand(member);
+                    itemsView.ItemClick = new MvxCommand<object>(member.Invoke);
                     return () => itemsView.ItemClick = null;
                 case "SelectedItem" when binding.View is MvxSpinner spinner:
                     EventHandler selected = (s, e) => member.Set(spinner.SelectedItem);
@@ -200,22 +191,6 @@ namespace MvvmCross.Platforms.Android.Binding.BindingContext
                 default:
                     return null;
             }
-        }
-
-        class MethodCommand : ICommand
-        {
-            readonly SourceMember _member;
-
-            public MethodCommand(SourceMember member)
-            {
-                _member = member;
-            }
-
-            public event EventHandler CanExecuteChanged;
-
-            public bool CanExecute(object parameter) => true;
-
-            public void Execute(object parameter) => _member.Invoke(parameter);
         }
 
         /// <summary>A member of the data context: an observable field (its Value), a property, a command or a method.</summary>

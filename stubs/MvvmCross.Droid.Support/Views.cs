@@ -16,7 +16,6 @@ namespace MvvmCross.Platforms.Android.Binding.Views
 {
     public interface IMvxLayoutInflaterHolder
     {
-        LayoutInflater LayoutInflater { get; }
     }
 
     /// <summary>A list view: the items it shows and what a tap on a row does.</summary>
@@ -56,13 +55,6 @@ namespace MvvmCross.Platforms.Android.Binding.Views
     {
     }
 
-    public class MvxAdapterWithChangedEvent : IMvxAdapterWithChangedEvent
-    {
-        public MvxAdapterWithChangedEvent(Context context)
-        {
-        }
-    }
-
     public class MvxExpandableListView : ExpandableListView, IMvxItemsView
     {
         readonly GroupAdapter _adapter = new GroupAdapter();
@@ -90,7 +82,7 @@ namespace MvvmCross.Platforms.Android.Binding.Views
 
     public class MvxLinearLayout : LinearLayout, IMvxBindingContextOwner
     {
-        public MvxLinearLayout(Context context, IAttributeSet attrs) : this(context, attrs, new MvxAdapterWithChangedEvent(context))
+        public MvxLinearLayout(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
 
@@ -124,10 +116,7 @@ namespace MvvmCross.Platforms.Android.Views
     {
         public MvxSimpleLayoutInflaterHolder(LayoutInflater layoutInflater)
         {
-            LayoutInflater = layoutInflater;
         }
-
-        public LayoutInflater LayoutInflater { get; }
     }
 }
 

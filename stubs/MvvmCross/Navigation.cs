@@ -45,7 +45,6 @@ namespace MvvmCross.Navigation
         Task<TResult> Navigate<TViewModel, TParameter, TResult>(TParameter param, IMvxBundle presentationBundle = null, CancellationToken cancellationToken = default) where TViewModel : IMvxViewModel<TParameter, TResult>;
         Task<bool> Close(IMvxViewModel viewModel, CancellationToken cancellationToken = default);
         Task<bool> Close<TResult>(IMvxViewModelResult<TResult> viewModel, TResult result, CancellationToken cancellationToken = default);
-        Task<bool> ChangePresentation(MvxPresentationHint hint, CancellationToken cancellationToken = default);
     }
 
     public interface IMvxNavigationCache
@@ -70,7 +69,7 @@ namespace MvvmCross.Navigation
         IMvxViewPresenter Presenter => Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
 
         public Task<bool> Navigate(IMvxViewModel viewModel, IMvxBundle presentationBundle = null, CancellationToken cancellationToken = default) =>
-            Show(viewModel, vm => vm.Prepare());
+            Show(viewModel, vm => { });
 
         public Task<bool> Navigate(Type viewModelType, IMvxBundle presentationBundle = null, CancellationToken cancellationToken = default) =>
             Navigate(ViewModelLoader.LoadViewModel(viewModelType), presentationBundle, cancellationToken);
@@ -82,7 +81,7 @@ namespace MvvmCross.Navigation
             Show(ViewModelLoader.LoadViewModel(typeof(TViewModel)), vm => ((TViewModel)vm).Prepare(param));
 
         public Task<TResult> Navigate<TViewModel, TResult>(IMvxBundle presentationBundle = null, CancellationToken cancellationToken = default) where TViewModel : IMvxViewModelResult<TResult> =>
-            ShowForResult<TResult>(ViewModelLoader.LoadViewModel(typeof(TViewModel)), vm => vm.Prepare());
+            ShowForResult<TResult>(ViewModelLoader.LoadViewModel(typeof(TViewModel)), vm => { });
 
         public Task<TResult> Navigate<TViewModel, TParameter, TResult>(TParameter param, IMvxBundle presentationBundle = null, CancellationToken cancellationToken = default) where TViewModel : IMvxViewModel<TParameter, TResult> =>
             ShowForResult<TResult>(ViewModelLoader.LoadViewModel(typeof(TViewModel)), vm => ((TViewModel)vm).Prepare(param));
@@ -101,9 +100,6 @@ namespace MvvmCross.Navigation
             return await Presenter.Close(viewModel);
         }
 
-        public Task<bool> ChangePresentation(MvxPresentationHint hint, CancellationToken cancellationToken = default) =>
-            Presenter.ChangePresentation(hint);
-
         async Task<bool> Show(IMvxViewModel viewModel, Action<IMvxViewModel> prepare)
         {
             var args = new MvxNavigateEventArgs(viewModel);
@@ -111,7 +107,7 @@ namespace MvvmCross.Navigation
             if (args.Cancel)
                 return false;
             prepare(viewModel);
-            viewModel.InitializeTask = MvxNotifyTask.Create(viewModel.Initialize);
+            MvxNotifyTask.Create(viewModel.Initialize);
             return await Presenter.Show(viewModel);
         }
 
@@ -137,40 +133,11 @@ namespace MvvmCross.Navigation
 
 namespace MvvmCross.Presenters
 {
-    /// <summary>Shows view models and closes them; the Android head has its own, the default one keeps them in order.</summary>
+    /// <summary>Shows view models and closes them; a platform has its own.</summary>
     public interface IMvxViewPresenter
     {
         Task<bool> Show(IMvxViewModel viewModel);
         Task<bool> Close(IMvxViewModel viewModel);
-        Task<bool> ChangePresentation(MvxPresentationHint hint);
-    }
-
-    public class MvxDefaultViewPresenter : IMvxViewPresenter
-    {
-        public List<IMvxViewModel> Shown { get; } = new List<IMvxViewModel>();
-
-        public Task<bool> Show(IMvxViewModel viewModel)
-        {
-            Shown.LastOrDefault()?.ViewDisappearing();
-            Shown.Add(viewModel);
-            viewModel.ViewCreated();
-            viewModel.ViewAppearing();
-            viewModel.ViewAppeared();
-            return Task.FromResult(true);
-        }
-
-        public Task<bool> Close(IMvxViewModel viewModel)
-        {
-            if (!Shown.Remove(viewModel))
-                return Task.FromResult(false);
-            viewModel.ViewDisappearing();
-            viewModel.ViewDisappeared();
-            viewModel.ViewDestroy(true);
-            Shown.LastOrDefault()?.ViewAppeared();
-            return Task.FromResult(true);
-        }
-
-        public Task<bool> ChangePresentation(MvxPresentationHint hint) => Task.FromResult(true);
     }
 }
 
@@ -182,7 +149,7 @@ namespace MvvmCross.Core
     using MvvmCross.Plugin.Messenger;
 
     /// <summary>Sets up the framework's services and the application; a platform setup adds its own.</summary>
-    public class MvxSetup
+    public abstract class MvxSetup
     {
         public IMvxApplication Initialize(IMvxApplication application)
         {
@@ -194,17 +161,12 @@ namespace MvvmCross.Core
             ioc.RegisterSingleton(CreateViewPresenter());
             InitializeFirstChance();
             application.Initialize();
-            InitializeLastChance();
             return application;
         }
 
-        protected virtual IMvxViewPresenter CreateViewPresenter() => new MvxDefaultViewPresenter();
+        protected abstract IMvxViewPresenter CreateViewPresenter();
 
         protected virtual void InitializeFirstChance()
-        {
-        }
-
-        protected virtual void InitializeLastChance()
         {
         }
     }

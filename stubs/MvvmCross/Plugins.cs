@@ -89,10 +89,7 @@ namespace MvvmCross.Plugin.Messenger
     {
         protected MvxMessage(object sender)
         {
-            Sender = sender;
         }
-
-        public object Sender { get; }
     }
 
     public sealed class MvxSubscriptionToken

@@ -34,15 +34,10 @@ namespace MvvmCross.ViewModels
 
     public interface IMvxViewModel
     {
-        void ViewCreated();
-        void ViewAppearing();
         void ViewAppeared();
         void ViewDisappearing();
-        void ViewDisappeared();
         void ViewDestroy(bool viewFinishing = true);
-        void Prepare();
         Task Initialize();
-        MvxNotifyTask InitializeTask { get; set; }
     }
 
     public interface IMvxViewModel<TParameter> : IMvxViewModel
@@ -61,15 +56,9 @@ namespace MvvmCross.ViewModels
 
     public abstract class MvxViewModel : MvxNotifyPropertyChanged, IMvxViewModel
     {
-        public MvxNotifyTask InitializeTask { get; set; }
-
-        public virtual void ViewCreated() { }
-        public virtual void ViewAppearing() { }
         public virtual void ViewAppeared() { }
         public virtual void ViewDisappearing() { }
-        public virtual void ViewDisappeared() { }
         public virtual void ViewDestroy(bool viewFinishing = true) { }
-        public virtual void Prepare() { }
         public virtual Task Initialize() => Task.CompletedTask;
     }
 
@@ -83,8 +72,7 @@ namespace MvvmCross.ViewModels
         public static IMvxViewModel LoadAndInitialize(Type viewModelType)
         {
             var viewModel = Mvx.IoCProvider.Resolve<IMvxViewModelLoader>().LoadViewModel(viewModelType);
-            viewModel.Prepare();
-            viewModel.InitializeTask = MvxNotifyTask.Create(viewModel.Initialize);
+            MvxNotifyTask.Create(viewModel.Initialize);
             return viewModel;
         }
     }
@@ -95,35 +83,25 @@ namespace MvvmCross.ViewModels
 
     public interface IMvxBundle
     {
-        IDictionary<string, string> Data { get; }
     }
 
     public class MvxBundle : IMvxBundle
     {
-        public MvxBundle(IDictionary<string, string> data = null)
-        {
-            Data = data ?? new Dictionary<string, string>();
-        }
-
-        public IDictionary<string, string> Data { get; }
     }
 
     public class MvxPresentationHint
     {
         public MvxPresentationHint(MvxBundle body = null)
         {
-            Body = body ?? new MvxBundle();
         }
-
-        public MvxBundle Body { get; }
     }
 
-    /// <summary>Runs a task and keeps its outcome (and its exception) for binding.</summary>
+    /// <summary>Runs a task; its exception is logged.</summary>
     public sealed class MvxNotifyTask
     {
         MvxNotifyTask(Func<Task> action)
         {
-            Task = Run(action);
+            _ = Run(action);
         }
 
         public static MvxNotifyTask Create(Func<Task> asyncAction) => new MvxNotifyTask(asyncAction);
@@ -133,10 +111,6 @@ namespace MvvmCross.ViewModels
         /// <summary>How many notify tasks have not finished yet.</summary>
         public static int Running => _running;
 
-        public Task Task { get; }
-        public Exception Exception { get; private set; }
-        public bool IsCompleted => Task.IsCompleted;
-        public bool IsFaulted => Exception != null;
 
         async Task Run(Func<Task> action)
         {
@@ -147,7 +121,6 @@ namespace MvvmCross.ViewModels
             }
             catch (Exception e)
             {
-                Exception = e;
                 Console.WriteLine("[MvxNotifyTask] " + e);
             }
             finally

@@ -9,11 +9,9 @@ namespace MvvmValidation
     {
         RuleResult(bool isValid, string error)
         {
-            IsValid = isValid;
             Errors = isValid ? new List<string>() : new List<string> { error };
         }
 
-        public bool IsValid { get; }
         public IList<string> Errors { get; }
 
         public static RuleResult Valid() => new RuleResult(true, null);

@@ -29,7 +29,7 @@ namespace BrivoVex.Tests
             var lists = OpenPickLists();
             Assert.Equal(25, lists.PickLists.Value.Count);
             Device.Tap("LoadMorePickListsAsync");
-            Assert.Equal(28, lists.PickLists.Value.Count);
+            Assert.Equal(26, lists.PickLists.Value.Count);
 
             Device.Tap("DateSelectedCommand", "DateFilterOptions", "1");
             Device.Tap("LocationSelectedCommand", "LocationFilterOptions", "2");

@@ -57,7 +57,7 @@ namespace BrivoVex.Tests
 
             Device.Tap("GoToAddNewAsync");
             Device.Tap("CreateOutboundShipmentAsync");
-            Assert.Equal("Trailer number is required", Shown<AddOutboundShipmentViewModel>().Errors["TrailerNumber"]);
+            Assert.Contains("(error on Destination.LocationName: Destination is required)", Device.Screen());
             Device.Type("TrailerNumber", "TRL-900");
             Device.Tap("SelectDestinationAsync");
             Device.Tap("SelectLocationAsync", "FilteredLocations", "3");

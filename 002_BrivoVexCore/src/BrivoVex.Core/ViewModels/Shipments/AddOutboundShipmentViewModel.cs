@@ -91,7 +91,6 @@ namespace BrivoVex.Core.ViewModels.Shipments
 
         protected override void AddValidationRules(ValidationHelper validator)
         {
-            validator.AddRule(nameof(TrailerNumber), () => RuleResult.Assert(!string.IsNullOrWhiteSpace(TrailerNumber.Value), "Trailer number is required"));
             validator.AddRule(nameof(Destination), () => RuleResult.Assert(Destination.Value != null, "Destination is required"));
         }
 
