@@ -35,10 +35,6 @@ namespace Android.Views
     {
         static View _focused;
 
-        public View(Context context) : this(context, null)
-        {
-        }
-
         public View(Context context, IAttributeSet attrs)
         {
             var id = attrs?.GetAttributeValue(AppResources.AndroidNs.NamespaceName, "id");
