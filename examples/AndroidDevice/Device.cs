@@ -291,7 +291,7 @@ namespace AndroidDevice
                 }
                 process.Refresh();
                 if (Volatile.Read(ref _requestsInFlight) == 0 && process.TotalProcessorTime - busy < TimeSpan.FromMilliseconds(20)
-                    && Volatile.Read(ref _handlersRunning) + MvxNotifyTask.Running <= MvxNavigationService.WaitingForResult)
+                    && Volatile.Read(ref _handlersRunning) + MvxNotifyTask.Running <= ((MvvmCross.Mvx.IoCProvider?.Resolve<IMvxNavigationService>() as MvxNavigationService)?.WaitingForResult ?? 0))
                     return;
             }
         }

@@ -60,10 +60,10 @@ namespace MvvmCross.Navigation
 
         public event BeforeNavigateEventHandler BeforeNavigate;
 
-        static int _waitingForResult;
+        int _waitingForResult;
 
-        /// <summary>How many navigations wait for a screen opened for a result to be closed (on the user).</summary>
-        public static int WaitingForResult => _waitingForResult;
+        /// <summary>How many of this app's navigations wait for a screen opened for a result to be closed (on the user).</summary>
+        public int WaitingForResult => _waitingForResult;
 
         public IMvxViewModelLoader ViewModelLoader { get; }
         IMvxViewPresenter Presenter => Mvx.IoCProvider.Resolve<IMvxViewPresenter>();

@@ -38,7 +38,8 @@ namespace BrivoVex.Tests
             Device.Back();
             Open("Pick");
             lists = Shown<SelectPickListViewModel>();
-            Assert.Equal(new long?[] { 3002 }, Ids(lists));
+            // the kept filters are applied once the filter options, loaded without waiting, arrive
+            WaitFor(() => Ids(lists).SequenceEqual(new long?[] { 3002 }));
             Device.Tap("ResetFilters");
             Assert.Equal(25, lists.PickLists.Value.Count);
 
