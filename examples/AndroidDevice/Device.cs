@@ -136,14 +136,17 @@ namespace AndroidDevice
         /// <summary>The view bound as asked, one that the user can use first.</summary>
         MvxBinding Bound(Func<MvxBinding, bool> match) => Views().SelectMany(MvxBinding.Of).Where(match).OrderBy(x => Refusal(x.View) != null).FirstOrDefault();
 
-        /// <summary>Why the user cannot use the view: it (or a view around it) is not shown, or it is disabled; null if it can be used.</summary>
-        static string Refusal(View view)
+        /// <summary>Whether the view and every view around it are shown.</summary>
+        static bool Shown(View view)
         {
-            for (var shown = view; shown != null; shown = shown.Parent as View)
-                if (shown.Visibility != ViewStates.Visible)
-                    return "is not shown";
-            return view.Enabled ? null : "is disabled";
+            for (; view != null; view = view.Parent as View)
+                if (view.Visibility != ViewStates.Visible)
+                    return false;
+            return true;
         }
+
+        /// <summary>Why the user cannot use the view: it is not shown, or it is disabled; null if it can be used.</summary>
+        static string Refusal(View view) => !Shown(view) ? "is not shown" : view.Enabled ? null : "is disabled";
 
         static View Usable(View view, string name) =>
             Refusal(view) is string refusal ? throw new InvalidOperationException($"The view bound to {name} {refusal}") : view;
@@ -167,7 +170,7 @@ namespace AndroidDevice
             var focused = Views().FirstOrDefault(x => x.HasFocus);
             if (focused != null)
                 text.Add($"  (focus: {MvxBinding.Of(focused).FirstOrDefault()?.Path})");
-            foreach (var field in Views().OfType<TextView>().Where(x => Refusal(x) != "is not shown"))
+            foreach (var field in Views().OfType<TextView>().Where(Shown))
             {
                 // a text that a view model's flag shows, and a field's error
                 if (MvxBinding.Of(field).Any(x => x.Target == "Visible") && MvxBinding.Of(field).All(x => x.Target != "Text"))

@@ -398,7 +398,7 @@ namespace JalreRoApi
             && (!c.Flag("hidePastCompletedPickLists") || (x.Status != PickListStatus.Completed && x.Status != PickListStatus.CompletedBehindSchedule)));
 
         /// <summary>The locations associated with the company location; none when the caller names a location type (not 0) that it is not of.</summary>
-        static IEnumerable<Location> AssociatedLocations(ApiCall c) => (c.Int("companyLocationTypeId") ?? 0) is var type && type != 0 && c.State.Location(c.Long("companyLocationId"))?.LocationTypeId != type
+        static IEnumerable<Location> AssociatedLocations(ApiCall c) => c.Int("companyLocationTypeId") is int type && type != 0 && c.State.Location(c.Long("companyLocationId"))?.LocationTypeId != type
             ? Enumerable.Empty<Location>() : c.State.Data.Locations.Where(x => x.WarehouseId == c.Long("companyLocationId"));
 
         static PickListState FindPickList(ApiCall c) =>
