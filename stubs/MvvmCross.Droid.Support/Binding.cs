@@ -149,8 +149,7 @@ namespace MvvmCross.Platforms.Android.Binding.BindingContext
                     };
                     if (text is EditText)
                         text.AfterTextChanged += typed;
-                    Show();
-                    var unsubscribeText = member.Subscribe(Show);
+                    var unsubscribeText = member.Follow(Show);
                     return () =>
                     {
                         text.AfterTextChanged -= typed;
@@ -168,8 +167,7 @@ namespace MvvmCross.Platforms.Android.Binding.BindingContext
                     spinner.SelectedItemChanged += selected;
                     return () => spinner.SelectedItemChanged -= selected;
                 case "ItemsSource" when binding.View is IMvxItemsView list:
-                    list.ItemsSource = member.Get() as IEnumerable;
-                    return member.Subscribe(() => list.ItemsSource = member.Get() as IEnumerable);
+                    return member.Follow(() => list.ItemsSource = member.Get() as IEnumerable);
                 case "Enabled":
                 case "Visible":
                 case "Error" when binding.View is TextView:
@@ -183,11 +181,9 @@ namespace MvvmCross.Platforms.Android.Binding.BindingContext
                         else
                             ((TextView)binding.View).Error = value as string;
                     }
-                    Update();
-                    return member.Subscribe(Update);
+                    return member.Follow(Update);
                 case "DataContext" when binding.View is IMvxBindingContextOwner owner:
-                    owner.DataContext = member.Get();
-                    return member.Subscribe(() => owner.DataContext = member.Get());
+                    return member.Follow(() => owner.DataContext = member.Get());
                 default:
                     return null;
             }
@@ -249,7 +245,25 @@ namespace MvvmCross.Platforms.Android.Binding.BindingContext
                 }
             }
 
-            public Action Subscribe(Action changed)
+            /// <summary>
+            /// Shows the member now and on each change, subscribed before the first show so that no change is lost between;
+            /// a change raised on another thread is shown on the thread that bound, as MvvmCross sets views on the main thread.
+            /// </summary>
+            public Action Follow(Action show)
+            {
+                var context = SynchronizationContext.Current;
+                var unsubscribe = Subscribe(() =>
+                {
+                    if (context == null || SynchronizationContext.Current == context)
+                        show();
+                    else
+                        context.Post(_ => show(), null);
+                });
+                show();
+                return unsubscribe;
+            }
+
+            Action Subscribe(Action changed)
             {
                 var raw = Raw;
                 var changedEvent = raw?.GetType().GetEvent("Changed");
