@@ -180,6 +180,10 @@ namespace Android.Content.Res
         }
 
         public string GetString(int index) => AppResources.Value(_set?.GetAttributeValue(null, AppResources.Name("Attribute", _attrs[index])));
+
+        public void Recycle()
+        {
+        }
     }
 }
 

@@ -101,6 +101,12 @@ namespace BrivoVex.Tests
             Assert.Equal("picker@jalrero.example", Drawer.SignedInUserEmailAddress.Value);
             Device.Tap("OnSelectLocationButtonClickAsync");
             Shown<LocationsListViewModel>();
+
+            // after the second log in, Logout still logs out once
+            var navigations = 0;
+            MvvmCross.Mvx.IoCProvider.Resolve<MvvmCross.Navigation.IMvxNavigationService>().BeforeNavigate += (sender, e) => navigations++;
+            Device.Tap("Logout");
+            Assert.Equal(1, navigations);
         }
 
         [Fact]

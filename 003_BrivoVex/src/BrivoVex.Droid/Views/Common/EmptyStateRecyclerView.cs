@@ -54,6 +54,8 @@ namespace BrivoVex.Droid.Views.Common
             {
                 EmptyStateText = text;
             }
+
+            xmlAttrs.Recycle();
         }
 
         void InitEmptyView(Context context)
@@ -130,9 +132,10 @@ namespace BrivoVex.Droid.Views.Common
             if (_observer != null)
             {
                 var current = GetAdapter();
-                if (current != null)
+                if (current != null && _observerInitialized)
                 {
                     current.UnregisterAdapterDataObserver(_observer);
+                    _observerInitialized = false;
                 }
             }
 
@@ -141,6 +144,7 @@ namespace BrivoVex.Droid.Views.Common
             if (_observer != null && adapter != null)
             {
                 adapter.RegisterAdapterDataObserver(_observer);
+                _observerInitialized = true;
             }
 
             CheckIfEmpty();
@@ -151,14 +155,16 @@ namespace BrivoVex.Droid.Views.Common
             if (_observer != null)
             {
                 var current = GetAdapter();
-                if (current != null)
+                if (current != null && _observerInitialized)
                 {
                     current.UnregisterAdapterDataObserver(_observer);
+                    _observerInitialized = false;
                 }
 
                 if (adapter != null)
                 {
                     adapter.RegisterAdapterDataObserver(_observer);
+                    _observerInitialized = true;
                 }
             }
 

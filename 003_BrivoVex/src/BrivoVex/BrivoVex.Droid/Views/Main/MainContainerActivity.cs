@@ -50,6 +50,7 @@ namespace BrivoVex.Droid.Views.Main
         protected override void OnDestroy()
         {
             UnsubscribeFromCloseNavigation();
+            UnsubscribeFromUserLoggedIn();
 
             if (ActionBarToggle != null)
             {
@@ -128,14 +129,17 @@ namespace BrivoVex.Droid.Views.Main
                 adapter.Add(userDisplay);
                 adapter.Add("Logout");
                 AccountSpinner.Adapter = adapter;
-                AccountSpinner.ItemSelected += (sender, args) =>
+                if (!_isAccountSpinnerConfigured)
                 {
-                    var selectedItem = args?.Parent?.GetItemAtPosition(args.Position)?.ToString() ?? string.Empty;
-                    if (selectedItem.Equals("Logout", System.StringComparison.OrdinalIgnoreCase))
+                    AccountSpinner.ItemSelected += (sender, args) =>
                     {
-                        ViewModel.OnAuthButtonClickAsync();
-                    }
-                };
+                        var selectedItem = args?.Parent?.GetItemAtPosition(args.Position)?.ToString() ?? string.Empty;
+                        if (selectedItem.Equals("Logout", System.StringComparison.OrdinalIgnoreCase))
+                        {
+                            ViewModel.OnAuthButtonClickAsync();
+                        }
+                    };
+                }
 
                 _isAccountSpinnerConfigured = true;
             }
