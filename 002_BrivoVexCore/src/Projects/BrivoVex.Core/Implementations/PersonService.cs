@@ -61,7 +61,7 @@ namespace BrivoVex.Core.Implementations
         {
             if (person.Id <= 0) 
             {
-                person.Id = _people.Max(x => x.Key) + 1;
+                person.Id = _people.Keys.DefaultIfEmpty().Max() + 1;
                 _people.Add(person.Id, person);
             }
             else
