@@ -64,6 +64,14 @@ namespace BrivoVex.Tests
             Device.Tap("ConfirmAuditAsync");
             Assert.Equal("admin@jalrero.example", Container("LPN0001003").LastAuditUser.Email);
             Assert.EndsWith("(admin)", Shown<ContainerLookupViewModel>().AuditInfo.Value);
+
+            // a pallet positions update that fails keeps the screen open
+            Device.Tap("ConfirmPalletPositionsAsync");
+            State.Data.Containers.Remove(Container("LPN0001003"));
+            Device.Type("CurrentQuantityText", "4");
+            Device.Tap("ConfirmQuantityAsync");
+            Assert.Contains("[Alert] The container was not found.", Output.ToString());
+            Shown<EditPalletPositionsViewModel>();
         }
 
         [Fact]
@@ -154,14 +162,17 @@ namespace BrivoVex.Tests
         {
             OpenAs("admin", "admin-pass", "Store Returns");
 
-            Device.Tap("GetReturnFromLocationAsync");
-            Device.Tap("SelectLocationAsync", "FilteredLocations", "2");
             Device.Scan("ScannedContainerNumber", "LPN0004444");
+            Assert.Contains("[Alert] You must choose a return type", Output.ToString());
             Assert.Throws<InvalidOperationException>(() => Device.Tap("OnBarcodeConfirmedAsync"));
             Assert.Null(Container("LPN0004444"));
             Device.Tap("SelectedItemCondition", "ItemConditions", "0");
             Device.Type("ScannedContainerNumber", "");
             Device.Scan("ScannedContainerNumber", "LPN0004444");
+            // the store chosen after the scan, one without an address
+            State.Data.Locations.Single(x => x.Id == 11).Address = null;
+            Device.Tap("GetReturnFromLocationAsync");
+            Device.Tap("SelectLocationAsync", "FilteredLocations", "2");
             Device.Tap("OnBarcodeConfirmedAsync");
 
             var lookup = Shown<ContainerLookupViewModel>();

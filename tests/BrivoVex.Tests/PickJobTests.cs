@@ -1,4 +1,6 @@
+using System;
 using System.Linq;
+using System.Text.RegularExpressions;
 using BrivoVex.Core.ViewModels.Common;
 using BrivoVex.Core.ViewModels.PickLists;
 using JalreRo.Mobile.Api.Client;
@@ -40,6 +42,13 @@ namespace BrivoVex.Tests
             lists = Shown<SelectPickListViewModel>();
             // the kept filters are applied once the filter options, loaded without waiting, arrive
             WaitFor(() => Ids(lists).SequenceEqual(new long?[] { 3002 }));
+            Device.Tap("DateSelectedCommand", "DateFilterOptions", "0");
+            Device.Tap("ApplyFilters");
+            Device.Back();
+            Open("Pick");
+            lists = Shown<SelectPickListViewModel>();
+            // the due date put back to all due dates is not kept
+            WaitFor(() => lists.PickLists.Value.Count > 1 && lists.PickLists.Value.All(x => x.DestinationLocationId == 12));
             Device.Tap("ResetFilters");
             Assert.Equal(25, lists.PickLists.Value.Count);
 
@@ -51,7 +60,25 @@ namespace BrivoVex.Tests
         [Fact]
         public void Pick_lists_follow_the_hub_when_lists_are_cancelled_changed_and_added()
         {
+            // a device east of UTC, with no due date filter
+            var timeZone = Environment.GetEnvironmentVariable("TZ");
+            Environment.SetEnvironmentVariable("TZ", "Asia/Tokyo");
+            TimeZoneInfo.ClearCachedData();
+            try
+            {
+                FollowTheHub();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TZ", timeZone);
+                TimeZoneInfo.ClearCachedData();
+            }
+        }
+
+        void FollowTheHub()
+        {
             var lists = OpenPickLists();
+            Assert.Equal(25, lists.PickLists.Value.Count);
 
             CallApi("WarehousingPickList/UpdatePickListStatusAndDueDate?companyLocationId=1&pickListId=3003", "{\"status\":\"Cancelled\"}");
             WaitFor(() => !Ids(lists).Contains(3003));
@@ -83,7 +110,17 @@ namespace BrivoVex.Tests
             Device.Tap("OnBarcodeConfirmedAsync");
             Assert.Equal(3, Order(3212).QuantityPicked);
             Assert.Equal(3, State.Container(1, "TOTE0010").Lines.Single().Quantity);
-            Assert.Contains(Shown<SelectPickListItemsViewModel>().ZoneItems.Value, x => x.Zone == "Picked");
+            pick = Shown<SelectPickListItemsViewModel>();
+            Assert.Contains(pick.ZoneItems.Value, x => x.Zone == "Picked");
+
+            // an update from the hub after the pick: leaving still refreshes the lists
+            var picked = pick.PickList.Value;
+            CallApi("WarehousingPickList/UpdatePickListStatusAndDueDate?companyLocationId=1&pickListId=3002", "{\"status\":\"InProgress\"}");
+            WaitFor(() => pick.PickList.Value != picked);
+            var loads = Regex.Matches(Output.ToString(), "Loading Pick Lists").Count;
+            Device.Tap("CancelAsync");
+            Assert.Equal(loads + 1, Regex.Matches(Output.ToString(), "Loading Pick Lists").Count);
+            Device.Tap("PickListSelectedAsync", "PickLists", "1");
 
             Device.Scan("ScanValue", "LPN0001005");
             Device.Tap("OnConfirmPickAsync");

@@ -60,7 +60,7 @@ namespace BrivoVex.Core.Implementations
                 var currentVersion = _appVersion.GetVersion();
                 var currentBuild = _appVersion.GetBuild();
 
-                if (!VersionIsSameOrNewer(currentVersion, required.Version) || currentBuild < required.Build)
+                if (!VersionIsSameOrNewer(currentVersion, required.Version) || (currentVersion == required.Version && currentBuild < required.Build))
                 {
                     await _userDialogs.AlertAsync("Please update to a current version of JalreRo.");
                     _appVersion.UpdateApp();

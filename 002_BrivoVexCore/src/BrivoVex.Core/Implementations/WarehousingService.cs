@@ -14,12 +14,12 @@ namespace BrivoVex.Core.Implementations
             _pickListApiClient = pickListApiClient;
         }
 
-        public Task<PickListPagedResponse> GetPickListsAsync(long companyLocationId, int pageNumber, int pageSize, bool mobileOrdering, bool hidePastCompletedPickLists, long destinationLocationId, DateTimeOffset dueDate)
+        public Task<PickListPagedResponse> GetPickListsAsync(long companyLocationId, int pageNumber, int pageSize, bool mobileOrdering, bool hidePastCompletedPickLists, long destinationLocationId, DateTimeOffset? dueDate)
         {
             return _pickListApiClient.WarehousingPickList_GetPickListsAsync(
                 companyLocationId,
                 destinationLocationId: destinationLocationId > 0 ? destinationLocationId : (long?)null,
-                dueDate: dueDate == DateTimeOffset.MinValue ? (DateTimeOffset?)null : dueDate,
+                dueDate: dueDate,
                 pageNumber: pageNumber,
                 pageSize: pageSize,
                 mobileOrdering: mobileOrdering,

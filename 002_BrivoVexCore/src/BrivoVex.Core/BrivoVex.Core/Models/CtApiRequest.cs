@@ -125,10 +125,15 @@ namespace BrivoVex.Core.Models
             }
             finally
             {
-                if (!isError)
-                    await (OnSuccessFunc?.Invoke(returnValue) ?? Task.CompletedTask);
-
-                loadingDialog?.Dispose();
+                try
+                {
+                    if (!isError)
+                        await (OnSuccessFunc?.Invoke(returnValue) ?? Task.CompletedTask);
+                }
+                finally
+                {
+                    loadingDialog?.Dispose();
+                }
             }
             return returnValue;
         }

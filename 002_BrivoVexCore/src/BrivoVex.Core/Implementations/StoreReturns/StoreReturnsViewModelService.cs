@@ -96,7 +96,7 @@ namespace BrivoVex.Core.Implementations
                 .WithErrorMessage("An error occurred while creating the container.")
                 .SendAsync(() =>
                 {
-                    return _inventoryApiClient.WarehousingInventory_CheckIfContainerExistsAsync(_locationsService.GetVendorsPreferredLocation().Id, barcode);
+                    return _inventoryApiClient.WarehousingInventory_CheckIfContainerExistsAsync(PreferredLocationId(), barcode);
                 });
         }
 

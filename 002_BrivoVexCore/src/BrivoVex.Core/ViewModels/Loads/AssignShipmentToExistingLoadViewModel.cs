@@ -70,22 +70,25 @@ namespace BrivoVex.Core.ViewModels.Shipments
         }
         public Task RefreshShipmentsAsync()
         {
-            return LoadLoadsAsync(_pageNumber, PageSize, false);
+            return LoadLoadsAsync(1, _pageNumber * PageSize, false);
         }
         public Task LoadMoreLoadsAsync()
         {
-            if (!CanLoadMore.Value)
+            if (!CanLoadMore.Value || IsLoadingLoads.Value)
             {
                 return Task.CompletedTask;
             }
-            _pageNumber += 1;
-            return LoadLoadsAsync(_pageNumber, PageSize, true);
+            return LoadLoadsAsync(_pageNumber + 1, PageSize, true);
         }
         public async Task LoadLoadsAsync(int pageNumber, int pageSize, bool append, bool reload = false)
         {
             IsLoadingLoads.Value = true;
             await new CtApiRequest<CompanyLoadWMSSimplifiedPagedResponse>().WithLogger(_logger).WithUserDialog(_userDialogs).WithNetworkConnectivityService(_connectivityService).WithLoadingMessage("Loading loads").WithErrorMessage("Unable to get loads").OnSuccess((result) =>
             {
+                if (append)
+                {
+                    _pageNumber = pageNumber;
+                }
                 _total = result?.Total;
                 CanLoadMore.Value = (_total ?? 0) > (_pageNumber * PageSize);
                 if (!append)

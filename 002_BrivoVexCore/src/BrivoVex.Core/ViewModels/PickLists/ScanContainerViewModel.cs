@@ -93,7 +93,7 @@ namespace BrivoVex.Core.ViewModels.PickLists
                 {
                     if (result.IsValid)
                     {
-                        await CloseAsync(Container.Value).ConfigureAwait(false);
+                        await CloseAsync(container).ConfigureAwait(false);
                         return;
                     }
 

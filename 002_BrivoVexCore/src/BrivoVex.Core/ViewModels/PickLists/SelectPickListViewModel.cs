@@ -189,8 +189,7 @@ namespace BrivoVex.Core.ViewModels.PickLists
             {
                 return Task.CompletedTask;
             }
-            _pageNumber++;
-            return LoadPickListsAsync(_pageNumber, PageSize, true);
+            return LoadPickListsAsync(_pageNumber + 1, PageSize, true);
         }
 
         private async Task LoadPickListsAsync(int pageNumber, int pageSize, bool append)
@@ -201,7 +200,8 @@ namespace BrivoVex.Core.ViewModels.PickLists
             }
             IsLoadingPickLists.Value = true;
 
-            DateTimeOffset? dueDate = ParseDateValue(SelectedDateFilter.Value);
+            var dueDateValue = ParseDateValue(SelectedDateFilter.Value);
+            DateTimeOffset? dueDate = dueDateValue == DateTime.MinValue ? (DateTimeOffset?)null : dueDateValue;
             var destinationLocationId = GetLocationIdForNameValue(SelectedLocationFilter?.Value);
 
             await new CtApiRequest<PickListPagedResponse>()
@@ -212,6 +212,10 @@ namespace BrivoVex.Core.ViewModels.PickLists
                          .WithErrorMessage("There was an error getting pick lists.")
                          .OnSuccess(result =>
                          {
+                             if (append)
+                             {
+                                 _pageNumber = pageNumber;
+                             }
                              _total = result?.Total;
                              CanLoadMore.Value = _total > (_pageNumber * PageSize);
 
@@ -235,7 +239,7 @@ namespace BrivoVex.Core.ViewModels.PickLists
                          })
                          .SendAsync(() => _warehousingService.GetPickListsAsync(_selectedLocation.Id, pageNumber, pageSize, true, true,
                                                                                 destinationLocationId,
-                                                                                dueDate.Value.TrimDate()))
+                                                                                dueDate?.TrimDate()))
                          .ConfigureAwait(false);
             IsLoadingPickLists.Value = false;
         }
@@ -269,7 +273,7 @@ namespace BrivoVex.Core.ViewModels.PickLists
             var selectedDueDate = ParseDateValue(SelectedDateFilter?.Value);
             var selectedDestinationLocationId = GetLocationIdForNameValue(SelectedLocationFilter?.Value);
 
-            var matchesDueDate = message.DueDate.Equals((DateTimeOffset)selectedDueDate) || selectedDueDate == DateTime.MinValue;
+            var matchesDueDate = selectedDueDate == DateTime.MinValue || message.DueDate.Equals((DateTimeOffset)selectedDueDate);
             var matchesDestination = message.DestinationLocationId.Equals(selectedDestinationLocationId) || selectedDestinationLocationId == 0;
 
             PickListsAdded.Value = matchesDueDate && matchesDestination;
@@ -356,6 +360,10 @@ namespace BrivoVex.Core.ViewModels.PickLists
             if (dateValue != DateTime.MinValue)
             {
                 _persistentStorageService.Set(SelectedPickListDateFilterKey, dateValue.ToString(DateFormat));
+            }
+            else
+            {
+                _persistentStorageService.Remove(SelectedPickListDateFilterKey);
             }
         }
 

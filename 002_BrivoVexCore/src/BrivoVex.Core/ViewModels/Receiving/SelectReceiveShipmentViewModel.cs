@@ -79,7 +79,6 @@ namespace BrivoVex.Core.ViewModels.Receiving
         
         public Task RefreshShipmentsAsync()
         {
-            IsLoadingShipments.Value = false;
             return LoadShipmentsAsync(1, _pageNumber * PageSize, false);
         }
         
@@ -90,8 +89,7 @@ namespace BrivoVex.Core.ViewModels.Receiving
                 return Task.CompletedTask;
             }
 
-            _pageNumber++;
-            return LoadShipmentsAsync(_pageNumber, PageSize, true);
+            return LoadShipmentsAsync(_pageNumber + 1, PageSize, true);
         }
 
         private async Task LoadShipmentsAsync(int pageNumber, int pageSize, bool append)
@@ -111,6 +109,11 @@ namespace BrivoVex.Core.ViewModels.Receiving
                 .WithErrorMessage("There was an error getting shipments.")
                 .OnSuccess(result =>
                 {
+                    if (append)
+                    {
+                        _pageNumber = pageNumber;
+                    }
+
                     _total = result?.Total;
                     CanLoadMore.Value = _total > _pageNumber * PageSize;
                     

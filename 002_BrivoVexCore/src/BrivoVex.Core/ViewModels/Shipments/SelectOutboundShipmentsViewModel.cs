@@ -86,14 +86,12 @@ namespace BrivoVex.Core.ViewModels.Shipments
 
         public Task LoadMoreOutboundShipmentsAsync()
         {
-            if (!CanLoadMore.Value)
+            if (!CanLoadMore.Value || IsLoadingOutboundShipments.Value)
             {
                 return Task.CompletedTask;
             }
 
-            _pageNumber++;
-
-            return LoadShipmentsAsync(_pageNumber, PageSize, true);
+            return LoadShipmentsAsync(_pageNumber + 1, PageSize, true);
         }
 
         public async Task LoadShipmentsAsync(int pageNumber, int pageSize, bool append, bool reload = false)
@@ -108,6 +106,11 @@ namespace BrivoVex.Core.ViewModels.Shipments
                 .WithErrorMessage("Unable to get outbound shipments")
                 .OnSuccess(result =>
                 {
+                    if (append)
+                    {
+                        _pageNumber = pageNumber;
+                    }
+
                     _total = result?.Total;
                     CanLoadMore.Value = (_total ?? 0) > _pageNumber * PageSize;
 

@@ -182,7 +182,6 @@ namespace BrivoVex.Core.ViewModels.PickLists
 
         public override void Prepare(PickList pickList)
         {
-            _saveResult = SaveResult.Cancelled();
             if (pickList == null) return;
             PickList.Value = pickList;
             SortAndApplyFilters();

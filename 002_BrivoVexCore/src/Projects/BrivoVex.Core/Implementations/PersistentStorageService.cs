@@ -16,7 +16,7 @@ namespace BrivoVex.Core.Implementations
 
         public T Get<T>(string key) => Barrel.Current.Get<T>(key);
 
-        public void Set<T>(string key, T value, TimeSpan? expires) => Barrel.Current.Add(key, value, expires ?? TimeSpan.MaxValue);
+        public void Set<T>(string key, T value, TimeSpan? expires) => Barrel.Current.Add(key, value, expires ?? TimeSpan.FromDays(365 * 100));
 
         public void Remove(string key) => Barrel.Current.Empty(key);
 
@@ -24,7 +24,7 @@ namespace BrivoVex.Core.Implementations
         {
             var existing = Get<T>(key);
 
-            if (existing == null || existing.Equals(null))
+            if (existing == null || existing.Equals(default(T)))
             {
                 existing = await func();
                 Set(key, existing, expires);

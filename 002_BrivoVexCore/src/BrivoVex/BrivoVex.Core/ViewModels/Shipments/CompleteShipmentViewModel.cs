@@ -87,7 +87,7 @@ namespace BrivoVex.Core.ViewModels.Shipments
             {
                 if (Shipment.Value.Container.Files?.Count > 0)
                 {
-                    IEnumerable<Picture> images = Shipment.Value.Container.Files.Select(x =>
+                    IEnumerable<Picture> images = Shipment.Value.Container.Files.Where(x => !RemovedPictureIds.Contains(x.Id.Value)).Select(x =>
                     {
                         return new Picture()
                         {
@@ -271,6 +271,7 @@ namespace BrivoVex.Core.ViewModels.Shipments
                     RemovedPictureIds.Add(picture.FileId.Value);
                 }
                 Images.Remove(picture);
+                CanAddPictures.Value = Images.Count < 26;
                 UpdateCache();
             }
         }

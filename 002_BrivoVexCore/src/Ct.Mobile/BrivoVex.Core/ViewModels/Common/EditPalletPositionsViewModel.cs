@@ -89,13 +89,24 @@ namespace BrivoVex.Core.ViewModels.Common
                return Task.CompletedTask;
             };
 
-            await new CtApiRequest<ValidationResult>()
+            var result = await new CtApiRequest<ValidationResult>()
                .WithLogger(_logger)
                .WithUserDialog(_userDialogs)
                .WithNetworkConnectivityService(_connectivityService)
                .WithLoadingMessage("Updating pallet positions...")
                .WithErrorMessage("An error occurred updating pallet positions.")
                .SendAsync(() => _containerService.EditContainerPalletPositionsAsync(containerId, QuantityComponentViewModel.CurrentQuantity.Value));
+
+            if (result == null)
+            {
+               return Task.CompletedTask;
+            }
+
+            if (!result.IsValid)
+            {
+               await _userDialogs.AlertAsync(result.ErrorMessage);
+               return Task.CompletedTask;
+            }
 
             return CloseAsync(new ContainerPalletPositionsModel() { Container = Container.Value, PalletPositions = QuantityComponentViewModel.CurrentQuantity.Value, Confirmed = true }, CancellationToken.None);
 

@@ -95,7 +95,7 @@ namespace BrivoVex.Core.ViewModels.Common
                     .WithLoadingMessage("Getting associated locations...")
                     .WithErrorMessage("An error occurred while getting the associated locations.")
                     .SendAsync(async () => await _inventoryClient.WarehousingInventory_GetWarehouseAssociatedLocationsForContainersAsync(CompanyLocationId.Value, CompanyLocationTypeId.Value)))
-                    .ToList();
+                    ?.ToList() ?? new List<CompanyLocationWithAddress>();
             }
             else
             {
@@ -106,7 +106,7 @@ namespace BrivoVex.Core.ViewModels.Common
                     .WithLoadingMessage("Getting associated locations...")
                     .WithErrorMessage("An error occurred while getting the associated locations.")
                     .SendAsync(async () => await _inventoryClient.WarehousingInventory_GetWarehouseAssociatedLocationsAsync(CompanyLocationId.Value, CompanyLocationTypeId.Value)))
-                    .ToList();
+                    ?.ToList() ?? new List<CompanyLocationWithAddress>();
             }
             
             SearchComplete.Value = true;

@@ -86,6 +86,7 @@ namespace BrivoVex.Core.ViewModels.Common
                 PickList = PickListItemQuantity.Value?.PickList,
                 Item = PickListItemQuantity.Value?.Item,
                 Order = PickListItemQuantity.Value?.Order,
+                Container = PickListItemQuantity.Value?.Container,
                 QuantityPicking = QuantityComponentViewModel.CurrentQuantity.Value
             };
 

@@ -70,6 +70,7 @@ namespace BrivoVex.Core.ViewModels.Containers
 
 			ReturnedFromLocation.Value = data;
 			SelectedLocationButtonText.Value = GetSelectedLocationButtonText();
+			CanSubmit.Value = HasScannedContainerNumber.Value && SelectedItemCondition != ReturnType.NONE;
 		}
 
 		public string GetSelectedLocationButtonText()
@@ -79,7 +80,7 @@ namespace BrivoVex.Core.ViewModels.Containers
 			{
 				return cleLocation.LocationName +
 					   "\n " +
-					   cleLocation.Address.StreetAddress +
+					   cleLocation.Address?.StreetAddress +
 					   "\n " +
 					   cleLocation?.Address?.City + " , " +
 					   cleLocation?.Address?.State + " " +

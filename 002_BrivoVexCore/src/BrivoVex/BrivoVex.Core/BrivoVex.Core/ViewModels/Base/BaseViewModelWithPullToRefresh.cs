@@ -14,8 +14,14 @@ namespace BrivoVex.Core.ViewModels.Base
         async Task RefreshAsync()
         {
             IsBusy = true;
-            await ExecuteRefreshCommandAsync();
-            IsBusy = false;
+            try
+            {
+                await ExecuteRefreshCommandAsync();
+            }
+            finally
+            {
+                IsBusy = false;
+            }
         }
 
         public IMvxAsyncCommand RefreshCommand =>
@@ -37,8 +43,14 @@ namespace BrivoVex.Core.ViewModels.Base
         async Task RefreshAsync()
         {
             IsBusy = true;
-            await ExecuteRefreshCommandAsync();
-            IsBusy = false;
+            try
+            {
+                await ExecuteRefreshCommandAsync();
+            }
+            finally
+            {
+                IsBusy = false;
+            }
         }
 
         public IMvxAsyncCommand RefreshCommand =>
@@ -59,8 +71,14 @@ namespace BrivoVex.Core.ViewModels.Base
         async Task RefreshAsync()
         {
             IsBusy = true;
-            await ExecuteRefreshCommandAsync();
-            IsBusy = false;
+            try
+            {
+                await ExecuteRefreshCommandAsync();
+            }
+            finally
+            {
+                IsBusy = false;
+            }
         }
 
         public IMvxAsyncCommand RefreshCommand =>
