@@ -363,7 +363,7 @@ namespace BrivoVex.Core.ViewModels.PickLists
             }
             else
             {
-                _persistentStorageService.Remove(SelectedPickListDateFilterKey);
+                _persistentStorageService.Set(SelectedPickListDateFilterKey, AllDueDatesName);
             }
         }
 
