@@ -205,10 +205,6 @@ namespace BrivoVex.Core.ViewModels.Containers
                     {
                         reason = "The container must be in a received, replenishment or put away status in order to assign a new destination.";
                     }
-                    else if (!CanAdjustInventory.Value)
-                    {
-                        reason = "You do not have permission to adjust inventory. The destination cannot be changed.";
-                    }
                     else
                     {
                         reason = $"The container is put away in slot {container.Container.WarehouseSlot?.Barcode} which is assigned to store {container.Container.WarehouseSlot?.DestinationLocation?.LocationName}. The destination cannot be changed.";
