@@ -29,7 +29,7 @@ namespace JalreRo.Mobile.Api.Client
         /// <param name="slotBarcode" na=""></param>
         /// <param name="isGetShipmentProfiles" na=""></param>
         /// <returns>OK</returns>
-        /// <exception cref="OrderRecoveryApiException">A server side error occurred.</exception>
+        /// <exception cref="ApiException">A server side error occurred.</exception>
         System.Threading.Tasks.Task<OrderContainerViewModelPagedResponse> OrderContainers_GetContainersForLocationAsync(string companyLocationIdPath, bool? isOpen = null, System.Collections.Generic.IEnumerable<int> dispositionTypes = null, System.Collections.Generic.IEnumerable<int> excludeDispositionTypes = null, System.DateTimeOffset? start = null, System.DateTimeOffset? end = null, string jalreRoId = null, long? companyLoadId = null, string container = null, int? pageNumber = null, int? pageSize = null, long? itemId = null, OrderContainerRequestFilterDateType? filterDateType = null, System.Collections.Generic.IEnumerable<OrderContainerStatus> status = null, System.Collections.Generic.IEnumerable<OrderContainerType> type = null, bool? inInventory = null, int? topLevelCategoryId = null, bool? isIncludeStatusHistory = null, long? companyLocationIdQuery = null, bool? isGetIntendedDestination = null, bool? isGetWarehouseSlot = null, string slotBarcode = null, bool? isGetShipmentProfiles = null, string api_version = null, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken));
         /// <summary>Get container by ID</summary>
         /// <param name="containerId" na=""></param>
@@ -37,7 +37,7 @@ namespace JalreRo.Mobile.Api.Client
         /// <param name="isGetIntendedDestination" na=""></param>
         /// <param name="isGetShipmentProfiles" na=""></param>
         /// <returns>OK</returns>
-        /// <exception cref="OrderRecoveryApiException">A server side error occurred.</exception>
+        /// <exception cref="ApiException">A server side error occurred.</exception>
         System.Threading.Tasks.Task<OrderContainerViewModelWithHistory> OrderContainers_GetContainerByIdAsync(long containerId, string companyLocationId, bool? isGetIntendedDestination = null, bool? isGetShipmentProfiles = null, string api_version = null, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken));
     }
 }

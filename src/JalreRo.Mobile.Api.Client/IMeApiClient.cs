@@ -6,7 +6,7 @@ namespace JalreRo.Mobile.Api.Client
     {
         /// <summary>Get signed in user and their active warehouse location</summary>
         /// <returns>OK</returns>
-        /// <exception cref="OrderRecoveryApiException">A server side error occurred.</exception>
+        /// <exception cref="ApiException">A server side error occurred.</exception>
         System.Threading.Tasks.Task<MeViewModel> Me_GetAsync(string api_version = null, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken));
     }
 }

@@ -10,7 +10,7 @@ namespace JalreRo.Mobile.Api.Client
         /// <param name="usesReceiving" na=""></param>
         /// <param name="locationTypeIds" na=""></param>
         /// <returns>OK</returns>
-        /// <exception cref="OrderRecoveryApiException">A server side error occurred.</exception>
+        /// <exception cref="ApiException">A server side error occurred.</exception>
         System.Threading.Tasks.Task<System.Collections.Generic.ICollection<CompanyLocationWithAddressAndHasVendorIntegrations>> VendorLocations_GetDistinctCompanyLocationsAsync(bool? active = null, bool? usesWarehousing = null, bool? usesReceiving = null, System.Collections.Generic.IEnumerable<int> locationTypeIds = null, string api_version = null, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken));
     }
 }

@@ -21,7 +21,7 @@ namespace JalreRo.Mobile.Api.Client
         /// <param name="pickListId" na=""></param>
         /// <param name="companyLocationId" na=""></param>
         /// <returns>OK</returns>
-        /// <exception cref="OrderRecoveryApiException">A server side error occurred.</exception>
+        /// <exception cref="ApiException">A server side error occurred.</exception>
         System.Threading.Tasks.Task<ChaseListItemPagedResponse> WarehousingChaseList_GetChaseListsAsync(long companyLocationId, long? warehouseLocationId = null, long? destinationLocationId = null, int? pageNumber = null, int? pageSize = null, System.DateTimeOffset? start = null, System.DateTimeOffset? end = null, string search = null, ChaseListSortType? sortType = null, System.Collections.Generic.IEnumerable<ChaseListItemStatus> statusIds = null, System.Collections.Generic.IEnumerable<long> warehouseLocationIds = null, bool? export = null, long? documentVersion = null, long? assignedPickListId = null, long? itemId = null, long? pickListId = null, string api_version = null, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken));
         /// <summary>
         /// Updates chase list items, primarily by completing them.
@@ -29,7 +29,7 @@ namespace JalreRo.Mobile.Api.Client
         /// <param name="body" na=""></param>
         /// <param name="companyLocationId" na=""></param>
         /// <returns>OK</returns>
-        /// <exception cref="OrderRecoveryApiException">A server side error occurred.</exception>
+        /// <exception cref="ApiException">A server side error occurred.</exception>
         System.Threading.Tasks.Task<ResponseWrapper> WarehousingChaseList_UpdateChaseListItemsAsync(string companyLocationId, string api_version = null, System.Collections.Generic.IEnumerable<ChaseListItem> body = null, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken));
     }
 }

@@ -6,7 +6,7 @@ namespace JalreRo.Mobile.Api.Client
     {
 
         /// <returns>OK</returns>
-        /// <exception cref="OrderRecoveryApiException">A server side error occurred.</exception>
+        /// <exception cref="ApiException">A server side error occurred.</exception>
         System.Threading.Tasks.Task OutboundShipments_OptionsAsync(System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken));
         /// <summary>
         /// get outbound shipments using search and filter criteria paging
@@ -18,24 +18,24 @@ namespace JalreRo.Mobile.Api.Client
         /// <param name="pageNumber"></param>
         /// <param name="pageSize"></param>
         /// <returns>OK</returns>
-        /// <exception cref="OrderRecoveryApiException">A server side error occurred.</exception>
+        /// <exception cref="ApiException">A server side error occurred.</exception>
         System.Threading.Tasks.Task OutboundShipments_GetOutboundShipmentsPagedAndFilteredAsync(string location = null, string profileName = null, long? shipmentContainerId = null, string search = null, int? pageNumber = null, int? pageSize = null, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken));
         /// <summary>
         /// get outbound shipment for an order container
         /// </summary>
         /// <param name="orderContainerId" na=""></param>
         /// <returns>OK</returns>
-        /// <exception cref="OrderRecoveryApiException">A server side error occurred.</exception>
+        /// <exception cref="ApiException">A server side error occurred.</exception>
         System.Threading.Tasks.Task OutboundShipments_GetOutboundShipmentAsync(long? orderContainerId, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken));
         /// <summary>
         /// get outbound shipment counts by filter for open shipments
         /// </summary>
         /// <returns>OK</returns>
-        /// <exception cref="OrderRecoveryApiException">A server side error occurred.</exception>
+        /// <exception cref="ApiException">A server side error occurred.</exception>
         System.Threading.Tasks.Task OutboundShipments_GetOutboundShipmentFiltersAsync(System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken));
         /// <summary>Send Shipment Inquiry</summary>
         /// <returns>OK</returns>
-        /// <exception cref="OrderRecoveryApiException">A server side error occurred.</exception>
+        /// <exception cref="ApiException">A server side error occurred.</exception>
         System.Threading.Tasks.Task OutboundShipments_SendShipmentInquiryAsync(OutboundShipmentInquiry body = null, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken));
     }
 }

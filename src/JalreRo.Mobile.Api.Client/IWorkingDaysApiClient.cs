@@ -7,7 +7,7 @@ namespace JalreRo.Mobile.Api.Client
         /// <summary>Get warehouse working days</summary>
         /// <param name="companyLocationId" na=""></param>
         /// <returns>OK</returns>
-        /// <exception cref="OrderRecoveryApiException">A server side error occurred.</exception>
+        /// <exception cref="ApiException">A server side error occurred.</exception>
         System.Threading.Tasks.Task<WarehouseWorkingDays> WorkingDays_GetWorkingDaysAsync(long companyLocationId, string api_version = null, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken));
     }
 }

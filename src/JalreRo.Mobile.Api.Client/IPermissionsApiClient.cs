@@ -6,11 +6,11 @@ namespace JalreRo.Mobile.Api.Client
     {
         /// <summary>Get all permissions in the system</summary>
         /// <returns>OK</returns>
-        /// <exception cref="OrderRecoveryApiException">A server side error occurred.</exception>
+        /// <exception cref="ApiException">A server side error occurred.</exception>
         System.Threading.Tasks.Task<System.Collections.Generic.ICollection<string>> Permissions_GetPermissionsAsync(string api_version = null, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken));
         /// <summary>Get authorization granted status for a user's request for a list of permissions</summary>
         /// <returns>OK</returns>
-        /// <exception cref="OrderRecoveryApiException">A server side error occurred.</exception>
+        /// <exception cref="ApiException">A server side error occurred.</exception>
         System.Threading.Tasks.Task<Response> Permissions_CheckAsync(System.Collections.Generic.IEnumerable<Permissions> permissions = null, string api_version = null, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken));
     }
 }

@@ -9,7 +9,7 @@ namespace JalreRo.Mobile.Api.Client
         /// <param name="pageNumber" na=""></param>
         /// <param name="pageSize" na=""></param>
         /// <returns>OK</returns>
-        /// <exception cref="OrderRecoveryApiException">A server side error occurred.</exception>
+        /// <exception cref="ApiException">A server side error occurred.</exception>
         System.Threading.Tasks.Task<CompanyLoadWMSSimplifiedPagedResponse> WarehousingLoads_GetLoadsAvailableToBeAssignedToWMSOutboundShipmentAsync(long destinationLocationId, int? pageNumber = null, int? pageSize = null, string api_version = null, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken));
     }
 }

@@ -10,12 +10,12 @@ namespace JalreRo.Mobile.Api.Client
         /// <param name="companyLocationId" na=""></param>
         /// <param name="barcode" na=""></param>
         /// <returns>OK</returns>
-        /// <exception cref="OrderRecoveryApiException">A server side error occurred.</exception>
+        /// <exception cref="ApiException">A server side error occurred.</exception>
         System.Threading.Tasks.Task<WarehouseSlotResponseWrapper> WarehousingZones_GetSlotByBarcodeAsync(long companyLocationId, string barcode, string api_version = null, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken));
         /// <summary>Gets the number of zeros needed for LPNS</summary>
         /// <param name="companyLocationId" na=""></param>
         /// <returns>OK</returns>
-        /// <exception cref="OrderRecoveryApiException">A server side error occurred.</exception>
+        /// <exception cref="ApiException">A server side error occurred.</exception>
         System.Threading.Tasks.Task<int> WarehousingZones_GetSlotZeroPadCountAsync(string companyLocationId, string api_version = null, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken));
     }
 }

@@ -8,7 +8,7 @@ namespace JalreRo.Mobile.Api.Client
         /// <summary>Get Required Version for the mobile app</summary>
         /// <param name="mobileAppName" na=""></param>
         /// <returns>OK</returns>
-        /// <exception cref="OrderRecoveryApiException">A server side error occurred.</exception>
+        /// <exception cref="ApiException">A server side error occurred.</exception>
         System.Threading.Tasks.Task<MobileAppVersion> MobileAppVersionRequired_GetRequiredVersionAsync(string mobileAppName, string api_version = null, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken));
     }
 }

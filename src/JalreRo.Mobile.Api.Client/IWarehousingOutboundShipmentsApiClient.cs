@@ -11,7 +11,7 @@ namespace JalreRo.Mobile.Api.Client
         /// <param name="pageNumber" na=""></param>
         /// <param name="pageSize" na=""></param>
         /// <returns>OK</returns>
-        /// <exception cref="OrderRecoveryApiException">A server side error occurred.</exception>
+        /// <exception cref="ApiException">A server side error occurred.</exception>
         System.Threading.Tasks.Task<OutboundShipmentContainerWithContainersPagedResponse> WarehousingOutboundShipments_GetOpenWarehousingOutboundShipmentsByWarehouseLocationIdAsync(long companyLocationId, int? pageNumber = null, int? pageSize = null, string api_version = null, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken));
         /// <summary>
         /// Returns a simplified list of open warehousing outbound shipments
@@ -20,7 +20,7 @@ namespace JalreRo.Mobile.Api.Client
         /// <param name="pageNumber" na=""></param>
         /// <param name="pageSize" na=""></param>
         /// <returns>OK</returns>
-        /// <exception cref="OrderRecoveryApiException">A server side error occurred.</exception>
+        /// <exception cref="ApiException">A server side error occurred.</exception>
         System.Threading.Tasks.Task<WarehousingOutboundShipmentSimplifiedPagedResponse> WarehousingOutboundShipments_GetOpenSimplifiedWarehousingOutboundShipmentsByWarehouseLocationIdAsync(long companyLocationId, int? pageNumber = null, int? pageSize = null, string api_version = null, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken));
         /// <summary>
         /// Puts a container on the warehousing outbound shipment
@@ -30,7 +30,7 @@ namespace JalreRo.Mobile.Api.Client
         /// <param name="containerName" na=""></param>
         /// <param name="destinationId" na=""></param>
         /// <returns>OK</returns>
-        /// <exception cref="OrderRecoveryApiException">A server side error occurred.</exception>
+        /// <exception cref="ApiException">A server side error occurred.</exception>
         System.Threading.Tasks.Task<ResponseWrapper> WarehousingOutboundShipments_PutContainerOnWarehousingOutboundShipmentAsync(long companyLocationId, long outboundShipmentId, string containerName, long? destinationId = null, string api_version = null, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken));
         /// <summary>
         /// Removes a container from the warehousing outbound shipment
@@ -39,7 +39,7 @@ namespace JalreRo.Mobile.Api.Client
         /// <param name="outboundShipmentId" na=""></param>
         /// <param name="containerName" na=""></param>
         /// <returns>OK</returns>
-        /// <exception cref="OrderRecoveryApiException">A server side error occurred.</exception>
+        /// <exception cref="ApiException">A server side error occurred.</exception>
         System.Threading.Tasks.Task<ResponseWrapper> WarehousingOutboundShipments_RemoveContainerFromWarehousingOutboundShipmentAsync(long companyLocationId, long outboundShipmentId, string containerName, string api_version = null, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken));
         /// <summary>
         /// Returns a warehousing outbound shipment by Id
@@ -48,7 +48,7 @@ namespace JalreRo.Mobile.Api.Client
         /// <param name="outboundShipmentIdPath" na=""></param>
         /// <param name="outboundShipmentIdQuery" na=""></param>
         /// <returns>OK</returns>
-        /// <exception cref="OrderRecoveryApiException">A server side error occurred.</exception>
+        /// <exception cref="ApiException">A server side error occurred.</exception>
         System.Threading.Tasks.Task<OutboundShipmentContainerWithContainers> WarehousingOutboundShipments_GetWarehousingOutboundShipmentByIdAsync(long companyLocationId, string outboundShipmentIdPath, long? outboundShipmentIdQuery = null, string api_version = null, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken));
         /// <summary>
         /// Returns a simplified warehousing outbound shipment by Id
@@ -57,13 +57,13 @@ namespace JalreRo.Mobile.Api.Client
         /// <param name="outboundShipmentIdPath" na=""></param>
         /// <param name="outboundShipmentIdQuery" na=""></param>
         /// <returns>OK</returns>
-        /// <exception cref="OrderRecoveryApiException">A server side error occurred.</exception>
+        /// <exception cref="ApiException">A server side error occurred.</exception>
         System.Threading.Tasks.Task<WarehousingOutboundShipmentSimplified> WarehousingOutboundShipments_GetSimplifiedWarehousingOutboundShipmentByIdAsync(long companyLocationId, string outboundShipmentIdPath, long? outboundShipmentIdQuery = null, string api_version = null, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken));
         /// <summary>Deletes a warehousing outbound shipment by id</summary>
         /// <param name="companyLocationId" na=""></param>
         /// <param name="outboundShipmentId" na=""></param>
         /// <returns>OK</returns>
-        /// <exception cref="OrderRecoveryApiException">A server side error occurred.</exception>
+        /// <exception cref="ApiException">A server side error occurred.</exception>
         System.Threading.Tasks.Task<ResponseWrapper> WarehousingOutboundShipments_DeleteWarehousingOutboundShipmentAsync(long companyLocationId, long outboundShipmentId, string api_version = null, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken));
         /// <summary>
         /// Completes a warehouse outbound shipment by setting the completed date appropriately
@@ -71,7 +71,7 @@ namespace JalreRo.Mobile.Api.Client
         /// <param name="companyLocationId" na=""></param>
         /// <param name="body" na=""></param>
         /// <returns>OK</returns>
-        /// <exception cref="OrderRecoveryApiException">A server side error occurred.</exception>
+        /// <exception cref="ApiException">A server side error occurred.</exception>
         System.Threading.Tasks.Task<ResponseWrapper> WarehousingOutboundShipments_CompleteWarehousingOutboundShipmentAsync(long companyLocationId, string api_version = null, CompleteWarehousingOutboundShipmentRequestViewModel body = null, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken));
         /// <summary>
         /// Completes a warehouse outbound shipment by setting the completed date appropriately
@@ -80,7 +80,7 @@ namespace JalreRo.Mobile.Api.Client
         /// <param name="loadId" na=""></param>
         /// <param name="body" na=""></param>
         /// <returns>OK</returns>
-        /// <exception cref="OrderRecoveryApiException">A server side error occurred.</exception>
+        /// <exception cref="ApiException">A server side error occurred.</exception>
         System.Threading.Tasks.Task<ResponseWrapper> WarehousingOutboundShipments_CompleteAndAssignLoadToIndirectDestinationWarehousingOutboundShipmentAsync(long companyLocationId, long? loadId, string api_version = null, CompleteWarehousingOutboundShipmentRequestViewModel body = null, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken));
         /// <summary>
         /// (Legacy name, kept for mobile backwards-compatibility) Completes a warehouse outbound shipment by setting the completed date appropriately
@@ -89,7 +89,7 @@ namespace JalreRo.Mobile.Api.Client
         /// <param name="loadId" na=""></param>
         /// <param name="body" na=""></param>
         /// <returns>OK</returns>
-        /// <exception cref="OrderRecoveryApiException">A server side error occurred.</exception>
+        /// <exception cref="ApiException">A server side error occurred.</exception>
         [System.Obsolete]
         System.Threading.Tasks.Task<ResponseWrapper> WarehousingOutboundShipments_CompleteAndAssignLoadToNonStoreDestinationWarehousingOutboundShipmentAsync(long companyLocationId, long? loadId, string api_version = null, CompleteWarehousingOutboundShipmentRequestViewModel body = null, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken));
     }

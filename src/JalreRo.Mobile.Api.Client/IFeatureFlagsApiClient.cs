@@ -7,13 +7,13 @@ namespace JalreRo.Mobile.Api.Client
     {
         /// <summary>Get feature flags</summary>
         /// <returns>OK</returns>
-        /// <exception cref="OrderRecoveryApiException">A server side error occurred.</exception>
+        /// <exception cref="ApiException">A server side error occurred.</exception>
         [System.Obsolete]
         System.Threading.Tasks.Task<object> FeatureFlags_GetAsync(string api_version = null, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken));
         /// <summary>Get all feature flags for a location</summary>
         /// <param name="companyLocationId" na=""></param>
         /// <returns>OK</returns>
-        /// <exception cref="OrderRecoveryApiException">A server side error occurred.</exception>
+        /// <exception cref="ApiException">A server side error occurred.</exception>
         System.Threading.Tasks.Task<object> FeatureFlags_GetAllByLocationAsync(long? companyLocationId, string api_version = null, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken));
     }
 }
