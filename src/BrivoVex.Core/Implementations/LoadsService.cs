@@ -15,7 +15,7 @@ namespace BrivoVex.Core.Implementations
             _navigationService = navigationService;
         }
 
-        public async Task<CompanyLoadWMSSimplifiedPagedResponse> GetsLoadsForDestinationId(long destinationLocationId, int pageNumber, int pageSize)
+        public async Task<CompanyLoadWMSSimplifiedPagedResponse> GetLoadsForDestinationId(long destinationLocationId, int pageNumber, int pageSize)
         {
             return await _loadsApiClient.WarehousingLoads_GetLoadsAvailableToBeAssignedToWMSOutboundShipmentAsync(destinationLocationId: destinationLocationId, pageNumber: pageNumber, pageSize: pageSize);
         }

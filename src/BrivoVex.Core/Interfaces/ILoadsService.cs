@@ -5,6 +5,6 @@ namespace BrivoVex.Core.Interfaces
 {
     public interface ILoadsService
     {
-        Task<CompanyLoadWMSSimplifiedPagedResponse> GetsLoadsForDestinationId(long destinationLocationId, int pageNumber, int pageSize);
+        Task<CompanyLoadWMSSimplifiedPagedResponse> GetLoadsForDestinationId(long destinationLocationId, int pageNumber, int pageSize);
     }
 }

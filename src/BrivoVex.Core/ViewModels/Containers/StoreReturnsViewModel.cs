@@ -75,16 +75,16 @@ namespace BrivoVex.Core.ViewModels.Containers
 
 		public string GetSelectedLocationButtonText()
 		{
-			var cleLocation = ReturnedFromLocation.Value;
+			var returnedFromLocation = ReturnedFromLocation.Value;
 			if (HasReturnedFromLocation())
 			{
-				return cleLocation.LocationName +
+				return returnedFromLocation.LocationName +
 					   "\n " +
-					   cleLocation.Address?.StreetAddress +
+					   returnedFromLocation.Address?.StreetAddress +
 					   "\n " +
-					   cleLocation?.Address?.City + " , " +
-					   cleLocation?.Address?.State + " " +
-					  cleLocation?.Address?.Zip;
+					   returnedFromLocation?.Address?.City + " , " +
+					   returnedFromLocation?.Address?.State + " " +
+					  returnedFromLocation?.Address?.Zip;
 			}
 			return "Select Return From Location";
 		}

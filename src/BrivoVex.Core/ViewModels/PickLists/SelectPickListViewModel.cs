@@ -28,7 +28,7 @@ namespace BrivoVex.Core.ViewModels.PickLists
         private readonly INetworkConnectivityService _connectivityService;
         private readonly IPersistentStorageService _persistentStorageService;
         private const string AllDueDatesName = "Filter by Due Date";
-        private const string AllLocationssName = "Filter by Location";
+        private const string AllLocationsName = "Filter by Location";
         private const string DateFormat = "MMM d";
 
         private MvxCommand<string> _dateFilterSelectedCommand;
@@ -310,19 +310,19 @@ namespace BrivoVex.Core.ViewModels.PickLists
             var locationFilterApplied = false;
             if (HasSavedDateFilterValue())
             {
-                var locationValue = _persistentStorageService.Get<string>(SelectedPickListDateFilterKey) ?? AllDueDatesName;
-                SelectedDateFilter.Value = string.IsNullOrEmpty(locationValue)
+                var dateFilterValue = _persistentStorageService.Get<string>(SelectedPickListDateFilterKey) ?? AllDueDatesName;
+                SelectedDateFilter.Value = string.IsNullOrEmpty(dateFilterValue)
                                               ? AllDueDatesName
-                                              : locationValue;
-                dateFilterApplied = locationValue != AllDueDatesName;
+                                              : dateFilterValue;
+                dateFilterApplied = dateFilterValue != AllDueDatesName;
             }
             if (HasSavedLocationFilterValue())
             {
-                var dateFilterValue = _persistentStorageService.Get<string>(SelectedPickListLocationFilterKey);
-                SelectedLocationFilter.Value = string.IsNullOrEmpty(dateFilterValue)
-                                                   ? AllLocationssName
-                                                   : dateFilterValue;
-                locationFilterApplied = dateFilterValue != AllLocationssName;
+                var locationFilterValue = _persistentStorageService.Get<string>(SelectedPickListLocationFilterKey);
+                SelectedLocationFilter.Value = string.IsNullOrEmpty(locationFilterValue)
+                                                   ? AllLocationsName
+                                                   : locationFilterValue;
+                locationFilterApplied = locationFilterValue != AllLocationsName;
             }
 
             if (locationFilterApplied || dateFilterApplied)
@@ -381,7 +381,7 @@ namespace BrivoVex.Core.ViewModels.PickLists
         {
             SavedFilterValues = null;
             SelectedDateFilter.Value = AllDueDatesName;
-            SelectedLocationFilter.Value = AllLocationssName;
+            SelectedLocationFilter.Value = AllLocationsName;
             HasFilters.Value = false;
             ShowApplyFiltersButton.Value = false;
             SaveCurrentFilterValues();
@@ -399,7 +399,7 @@ namespace BrivoVex.Core.ViewModels.PickLists
         {
             var dateFilter = SelectedDateFilter?.Value;
             var locationFilter = SelectedLocationFilter?.Value;
-            var locationApplied = !string.IsNullOrEmpty(locationFilter) && locationFilter != AllLocationssName;
+            var locationApplied = !string.IsNullOrEmpty(locationFilter) && locationFilter != AllLocationsName;
             var dateApplied = !string.IsNullOrEmpty(dateFilter) && dateFilter != AllDueDatesName;
 
             return locationApplied || dateApplied;
@@ -454,7 +454,7 @@ namespace BrivoVex.Core.ViewModels.PickLists
         private List<string> GetLocationFilterOptions(List<LocationIdWithName> locations)
         {
             LocationFilterKeyValues.Value = locations;
-            var filterNames = new List<string> { AllLocationssName };
+            var filterNames = new List<string> { AllLocationsName };
             filterNames.AddRange(locations.Select(x => x.Name).ToList());
             return filterNames;
         }

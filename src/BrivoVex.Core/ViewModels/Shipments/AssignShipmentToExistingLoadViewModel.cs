@@ -104,7 +104,7 @@ namespace BrivoVex.Core.ViewModels.Shipments
                         Loads.Value = loads;
                     }
                 }
-            }).SendAsync(() => _loadsService.GetsLoadsForDestinationId(OutboundShipmentModel.Destination.Id, pageNumber, pageSize));
+            }).SendAsync(() => _loadsService.GetLoadsForDestinationId(OutboundShipmentModel.Destination.Id, pageNumber, pageSize));
             IsLoadingLoads.Value = false;
         }
         public async Task CompleteWithNoLoadAsync()

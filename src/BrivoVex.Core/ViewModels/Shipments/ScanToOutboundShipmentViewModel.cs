@@ -287,7 +287,7 @@ namespace BrivoVex.Core.ViewModels.Shipments
                     return;
                 }
 
-                var serverReponse = await new CtApiRequest<ResponseWrapper>()
+                var serverResponse = await new CtApiRequest<ResponseWrapper>()
                     .WithLogger(_logger)
                     .WithUserDialog(_userDialogs)
                     .WithNetworkConnectivityService(_connectivityService)
@@ -295,9 +295,9 @@ namespace BrivoVex.Core.ViewModels.Shipments
                     .WithErrorMessage("An error occurred while trying to add the container.")
                     .SendAsync(() => _warehousingOutboundShipmentsService.AddContainerToOutboundShipmentAsync(SelectedLocationId, Container.Value, AddContainerName.Value));
 
-                if (serverReponse.IsError == true)
+                if (serverResponse.IsError == true)
                 {
-                    await _userDialogs.AlertAsync(serverReponse.ErrorMessages.FirstOrDefault());
+                    await _userDialogs.AlertAsync(serverResponse.ErrorMessages.FirstOrDefault());
                     AddContainerName.Value = "";
                 }
             }
@@ -314,7 +314,7 @@ namespace BrivoVex.Core.ViewModels.Shipments
         {
             if(await _userDialogs.ConfirmAsync($"Remove container {containerRow.OrderContainerLine.Container} from the shipment?", "Remove Container", "Confirm", "Cancel"))
             {
-                var serverReponse = await new CtApiRequest<ResponseWrapper>()
+                var serverResponse = await new CtApiRequest<ResponseWrapper>()
                     .WithLogger(_logger)
                     .WithUserDialog(_userDialogs)
                     .WithNetworkConnectivityService(_connectivityService)
@@ -322,9 +322,9 @@ namespace BrivoVex.Core.ViewModels.Shipments
                     .WithErrorMessage("An error occurred while trying to remove the container.")
                     .SendAsync(() => _warehousingOutboundShipmentsService.RemoveContainerFromOutboundShipmentAsync(Container.Value.Container.CompanyLocationId, Container.Value.Container.ContainerId.Value, containerRow.OrderContainerLine.Container));
 
-                if (serverReponse.IsError == true)
+                if (serverResponse.IsError == true)
                 {
-                    await _userDialogs.AlertAsync(serverReponse.ErrorMessages.FirstOrDefault());
+                    await _userDialogs.AlertAsync(serverResponse.ErrorMessages.FirstOrDefault());
                 }
             }
         }
